@@ -1,0 +1,7 @@
+namespace MyCommonTools
+{
+    /// <summary>
+    /// Call back function when the language is changed
+    /// </summary>
+    public delegate bool LanguageChangedHandler();
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System.IO;
+
+namespace MyCommonTools
+{
+    public class MyCursor
+    {
+        static Cursor CustomCursor;
+        static Cursor OldCursor;
+
+        [DllImport("user32.dll", CharSet = CharSet.None)]
+        private static extern IntPtr LoadCursorFromFile(string fileName);
+        
+        /// <summary>
+        /// The custom cursor is loaded and the previous cursor captured only on the first call;
+        /// later calls reuse both, so a different cursorFile is ignored once one has been loaded.
+        /// </summary>
+        public static bool SetCustomCursor(string cursorFile)
+        {
+            if (!File.Exists(cursorFile))
+            {
+                return false;
+            }
+            if (CustomCursor == null)
+            {
+                CustomCursor = new Cursor(cursorFile);
+                OldCursor = Cursor.Current;
+            }
+            Cursor.Current = CustomCursor;
+            return true;
+        }
+
+        /// <summary>
+        /// Does nothing unless a cursor was saved, and clears it so a second call is a no-op.
+        /// </summary>
+        public static void RestoreCursotr()
+        {
+            if(OldCursor != null)
+            {
+                Cursor.Current = OldCursor;
+                OldCursor = null;
+            }
+        }
+    }
+}
