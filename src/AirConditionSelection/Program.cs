@@ -66,7 +66,12 @@ namespace AirConditionSelection
                 }
 
                 Application.EnableVisualStyles();
-                Application.Run(new MainForm());
+                // Licence gate: once the valid date has come, only the valid-date dialog opens, and
+                // the main window does not while the date stays passed.
+                if (DateTime.Today >= MyAppConfig.MyConfig.ValidDate)
+                    new AvailableForm().ShowDialog();
+                if (DateTime.Today < MyAppConfig.MyConfig.ValidDate)
+                    Application.Run(new MainForm());
              }
             catch(Exception ex)
             {
