@@ -12,6 +12,11 @@ if [ ${#need[@]} -gt 0 ]; then
     DEBIAN_FRONTEND=noninteractive apt-get install -y -q "${need[@]}"
 fi
 
+# The reports open ARIAL.TTF in the system fonts folder (~/.fonts under Mono): Liberation Sans has
+# Arial's metrics.
+mkdir -p ~/.fonts
+[ -e ~/.fonts/ARIAL.TTF ] || ln -s /usr/share/fonts/truetype/liberation/LiberationSans-Regular.ttf ~/.fonts/ARIAL.TTF
+
 dotnet build tests/AirConditionSelection.Tests -nologo -v q
 
 if [ -z "${DISPLAY:-}" ]; then

@@ -94,7 +94,7 @@ namespace SelectionCode
                 i++;
                 page = pdf.GetImportedPage(reader, i);
                 cb.AddTemplate(page, 1f, 0, 0, 1, 0, 0);
-                cb.SetRGBColorStroke(255, 0, 0);
+                cb.SetRgbColorStroke(255, 0, 0);
                 cb.Stroke();
             }
             return true;
@@ -163,7 +163,7 @@ namespace SelectionCode
         public bool GenDoc(string FileName)
         {
             Document document = new Document(PageSize.A4);
-            iTextSharp.text.pdf.BaseFont bfArial = iTextSharp.text.pdf.BaseFont.CreateFont("C:\\Windows\\fonts\\ARIAL.TTF",
+            iTextSharp.text.pdf.BaseFont bfArial = iTextSharp.text.pdf.BaseFont.CreateFont(System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Fonts), "ARIAL.TTF"),
                 iTextSharp.text.pdf.BaseFont.IDENTITY_H, iTextSharp.text.pdf.BaseFont.NOT_EMBEDDED);
             iTextSharp.text.Font fontIndoorNote = new Font(bfArial, 12);
 
@@ -174,11 +174,11 @@ namespace SelectionCode
             Table tableHead = new Table(1);
             float[] widthHead = { 100F };
             tableHead.Widths = widthHead;
-            tableHead.WidthPercentage = 100;
+            tableHead.Width = 100;
             tableHead.DefaultVerticalAlignment = 4;
             tableHead.BorderColor = iTextSharp.text.Color.WHITE;
             tableHead.Border = 0;
-            tableHead.SpaceBetweenCells = 0;
+            tableHead.Cellspacing = 0;
 
             //第一行是图片
             Image image = Image.GetInstance(Application.StartupPath + "\\Picture\\System\\ReportHeader.png");
@@ -354,7 +354,7 @@ namespace SelectionCode
 
                         Table table1 = new Table(1);
                         table1.Widths = widthHead;
-                        table1.WidthPercentage = 100;
+                        table1.Width = 100;
                         table1.DefaultCellBorderColor = iTextSharp.text.Color.WHITE;
                         table1.Border = 0;
 

@@ -83,7 +83,7 @@ namespace SelectionCode
         /// Loads Arial from a fixed Windows path when the object is built, so construction fails on
         /// a machine without that file. Identity-H encoding allows characters outside Latin-1.
         /// </summary>
-        private iTextSharp.text.pdf.BaseFont bfArial = iTextSharp.text.pdf.BaseFont.CreateFont("C:\\Windows\\fonts\\ARIAL.TTF", "Identity-H", false);
+        private iTextSharp.text.pdf.BaseFont bfArial = iTextSharp.text.pdf.BaseFont.CreateFont(System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Fonts), "ARIAL.TTF"), "Identity-H", false);
 
         /// <summary>
         /// Every key read below must be present in tab: a missing key gives null and ToString
@@ -139,7 +139,7 @@ namespace SelectionCode
             table1.BorderColor = iTextSharp.text.Color.WHITE;
             table1.SetWidths(headerWidths);
 
-            table1.WidthPercentage = 100; 
+            table1.Width = 100; 
             table1.Cellpadding = 3;
 
             // Header row: model name across 3 columns, matching the label, value and image columns

@@ -29,7 +29,7 @@ namespace SelectionCode
          
             // Arial is loaded from the Windows fonts folder with Identity-H encoding so non-Latin
             // text in names and addresses can be shown.
-            BaseFont basechinesefont = BaseFont.CreateFont("C:\\Windows\\fonts\\ARIAL.TTF", BaseFont.IDENTITY_H, false);
+            BaseFont basechinesefont = BaseFont.CreateFont(System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Fonts), "ARIAL.TTF"), BaseFont.IDENTITY_H, false);
             Font Times_New_Roman = new Font(basechinesefont, 20);
             Font Bold = new Font(basechinesefont, 25);
             Font TimesNewRoman = new Font(basechinesefont, 18);
@@ -54,7 +54,7 @@ namespace SelectionCode
             tab.BorderColor = Color.WHITE;
             tab.Widths = fa;
             tab.BackgroundColor = Color.WHITE;
-            tab.WidthPercentage = 80;
+            tab.Width = 80;
             
             // White text on a white cell makes an invisible spacer row; the word only sets the row
             // height at 20 points.

@@ -27,7 +27,7 @@ namespace SelectionCode
             // Column count must match headerWidths, or SetWidths will not line up with the cells.
             table = new Table(headerWidths.Length);
             table.SetWidths(headerWidths);
-            table.WidthPercentage = 60f;
+            table.Width = 60f;
             table.Cellpadding = 3;
             table.BorderColor = Color.WHITE;
             // Headers are added first so they sit above every data row.
@@ -64,7 +64,7 @@ namespace SelectionCode
         {
             // Loads Arial from the fixed Windows fonts path on every call, so a machine without
             // that file fails here; IDENTITY_H allows non-Latin text in cell values.
-            iTextSharp.text.pdf.BaseFont bf = iTextSharp.text.pdf.BaseFont.CreateFont(@"C:\Windows\fonts\ARIAL.TTF", iTextSharp.text.pdf.BaseFont.IDENTITY_H, iTextSharp.text.pdf.BaseFont.NOT_EMBEDDED);
+            iTextSharp.text.pdf.BaseFont bf = iTextSharp.text.pdf.BaseFont.CreateFont(System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Fonts), "ARIAL.TTF"), iTextSharp.text.pdf.BaseFont.IDENTITY_H, iTextSharp.text.pdf.BaseFont.NOT_EMBEDDED);
 
             iTextSharp.text.Font someFont = new Font(bf, 10f);
 

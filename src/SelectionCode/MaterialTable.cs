@@ -47,7 +47,7 @@ namespace SelectionCode
             table.BorderColor = iTextSharp.text.Color.WHITE;
             // Layout is set again on every row, with the same widths as the constructor.
             table.SetWidths(headerWidths);
-            table.WidthPercentage = 100f;
+            table.Width = 100f;
             table.Cellpadding = 3f;
             Font font = new Font(bfArial, 10f);
 
@@ -277,7 +277,7 @@ namespace SelectionCode
         /// Fixed Windows font path; the Identity-H encoding lets the text use characters outside
         /// Latin.
         /// </summary>
-        BaseFont bfArial = BaseFont.CreateFont("C:\\Windows\\fonts\\ARIAL.TTF", "Identity-H", false); 
+        BaseFont bfArial = BaseFont.CreateFont(System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Fonts), "ARIAL.TTF"), "Identity-H", false); 
         /// <summary>
         /// Title and a spacer each span all ten columns, then come ten header cells.
         /// </summary>
@@ -285,7 +285,7 @@ namespace SelectionCode
         {
             RowHeight = 60;
             table.SetWidths(headerWidths);
-            table.WidthPercentage = 100f;
+            table.Width = 100f;
 
             Cell cell;
             cell = new Cell(new Phrase(tbName, MyFont.GetFont(15, iTextSharp.text.Font.NORMAL, iTextSharp.text.Color.BLACK)));

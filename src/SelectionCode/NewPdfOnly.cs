@@ -81,7 +81,7 @@ namespace SelectionCode
             }
             // The font path is hard-coded to the Windows fonts folder. IDENTITY_H with no
             // embedding allows non-Latin text from the language strings.
-            BaseFont baseFont = BaseFont.CreateFont("C:\\Windows\\fonts\\ARIAL.TTF", BaseFont.IDENTITY_H, false);
+            BaseFont baseFont = BaseFont.CreateFont(System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Fonts), "ARIAL.TTF"), BaseFont.IDENTITY_H, false);
             Font FontOfI = new Font(baseFont, 12);
             try
             {
@@ -282,7 +282,7 @@ namespace SelectionCode
                     doc.NewPage();
                     /*system_Tip*/
                     Title3 = new Phrase(indexNo.ToString() + ". " + MyAppConfig.LanguagesManager.GetLanguageString("Report.Tip.DesignOFSystem"), MyFont.GetFont(TitleSize, 0, iTextSharp.text.Color.BLACK));
-                    DesignOfSystem.WidthPercentage = 100;
+                    DesignOfSystem.Width = 100;
                     DesignOfSystem.BorderColor = iTextSharp.text.Color.WHITE;
                     Cell Cell1 = new Cell(Title3);
                     Cell1.BorderColor = iTextSharp.text.Color.WHITE;
@@ -325,7 +325,7 @@ namespace SelectionCode
 
                             OutdoorUnitData currentOutdoorUnitData = MyAppConfig.deviceDataManager.OutdoorUnits[currentOutdoorDsgn.ModelID];
 
-                            OUT.WidthPercentage = 100;
+                            OUT.Width = 100;
                             OUT.BorderColor = iTextSharp.text.Color.WHITE;
 
                             //Tip_indoorUnit_system
@@ -339,7 +339,7 @@ namespace SelectionCode
                             doc.Add(OUT);
 
                             Table Tip_outDoorUnit = new Table(1);
-                            Tip_outDoorUnit.WidthPercentage = 100;
+                            Tip_outDoorUnit.Width = 100;
                             Tip_outDoorUnit.BorderColor = iTextSharp.text.Color.WHITE;
 
                             //Tip_outDoorUnit
@@ -443,7 +443,7 @@ namespace SelectionCode
                             if (ContainIDUspec)
                             {
                                 Tip_outDoorUnit = new Table(1);
-                                Tip_outDoorUnit.WidthPercentage = 100;
+                                Tip_outDoorUnit.Width = 100;
                                 Tip_outDoorUnit.BorderColor = iTextSharp.text.Color.WHITE;
 
                                 //Tip_inDoorUnit
@@ -524,7 +524,7 @@ namespace SelectionCode
                             /*piping-Diagram*/
                             if (ContainPipingDiagram)
                             {
-                                PiPing.WidthPercentage = 100;
+                                PiPing.Width = 100;
                                 PiPing.BorderColor = iTextSharp.text.Color.WHITE;
 
                                 //Tip_Piping
@@ -679,7 +679,7 @@ namespace SelectionCode
 
                             doc.NewPage();
 
-                            PipingConstrains.WidthPercentage = 100;
+                            PipingConstrains.Width = 100;
                             PipingConstrains.BorderColor = iTextSharp.text.Color.WHITE;
 
                             cell = new Cell(new Phrase(MyAppConfig.LanguagesManager.GetLanguageString("Report.Tip.PipingConstrains"), MyFont.GetFont(TitleSize, 0, iTextSharp.text.Color.BLACK)));
@@ -717,7 +717,7 @@ namespace SelectionCode
                             if (ContainWiringDiagram)
                             {
                                 //wiring 
-                                Wiring.WidthPercentage = 100;
+                                Wiring.Width = 100;
                                 Wiring.BorderColor = iTextSharp.text.Color.WHITE;
 
                                 Cell wiringCell = new Cell(new Phrase(indexNo.ToString() + "." + (i + 1).ToString() + "." + tableCount.ToString() + " " + MyAppConfig.LanguagesManager.GetLanguageString("Report.Tip.Wiring"), FontFactory.GetFont("Helvetica-Bold", 12, 0, iTextSharp.text.Color.BLACK)));
@@ -757,7 +757,7 @@ namespace SelectionCode
                             /*Dip switch page*/
                             if (ContainDipSwitch && currentOutdoorDsgn.isWiringOK())
                             {
-                                DipSwitch.WidthPercentage = 100;
+                                DipSwitch.Width = 100;
                                 DipSwitch.BorderColor = iTextSharp.text.Color.WHITE;
 
                                 cell = new Cell(new Phrase(indexNo.ToString() + "." + (i + 1).ToString() + "." + tableCount.ToString() + " " + MyAppConfig.LanguagesManager.GetLanguageString("Report.Tip.DipSwitch"), FontFactory.GetFont("Helvetica-Bold", 12, 0, iTextSharp.text.Color.BLACK)));
@@ -788,7 +788,7 @@ namespace SelectionCode
                                 Table indoor_D = new Table(8);
                                 float[] columnWidths = new float[] { 80f, 80f, 150f, 90f, 110f, 90f, 80f, 80f };
                                 indoor_D.Widths = columnWidths;
-                                indoor_D.WidthPercentage = 100;
+                                indoor_D.Width = 100;
                                 indoor_D.DefaultHorizontalAlignment = Element.ALIGN_CENTER;
                                 indoor_D.DefaultVerticalAlignment = Element.ALIGN_CENTER;
                                 indoor_D.Cellpadding = 3;
@@ -1273,7 +1273,7 @@ namespace SelectionCode
                                     indoor_D = new Table(3);
                                     columnWidths = new float[] { 40f, 40f, 20f };
                                     indoor_D.Widths = columnWidths;
-                                    indoor_D.WidthPercentage = 100;
+                                    indoor_D.Width = 100;
                                     indoor_D.DefaultHorizontalAlignment = Element.ALIGN_CENTER;
                                     indoor_D.DefaultVerticalAlignment = Element.ALIGN_CENTER;
                                     indoor_D.DefaultCellBorderColor = Color.LIGHT_GRAY;
@@ -1342,7 +1342,7 @@ namespace SelectionCode
                                 indoor_D = new Table(7);
                                 columnWidths = new float[] { 20f, 15f, 13f, 13f, 13f, 13f, 13f };
                                 indoor_D.Widths = columnWidths;
-                                indoor_D.WidthPercentage = 100;
+                                indoor_D.Width = 100;
                                 indoor_D.DefaultHorizontalAlignment = Element.ALIGN_CENTER;
                                 indoor_D.DefaultVerticalAlignment = Element.ALIGN_CENTER;
                                 indoor_D.DefaultCellBorderColor = Color.LIGHT_GRAY;
@@ -2105,7 +2105,7 @@ namespace SelectionCode
                                     indoor_D = new Table(4);
                                     columnWidths = new float[] { 20f, 30f, 40f, 40f };
                                     indoor_D.Widths = columnWidths;
-                                    indoor_D.WidthPercentage = 100;
+                                    indoor_D.Width = 100;
                                     indoor_D.DefaultHorizontalAlignment = Element.ALIGN_CENTER;
                                     indoor_D.DefaultVerticalAlignment = Element.ALIGN_CENTER;
                                     indoor_D.DefaultCellBorderColor = Color.LIGHT_GRAY;
@@ -2164,7 +2164,7 @@ namespace SelectionCode
                                     indoor_D = new Table(4);
                                     columnWidths = new float[] { 20f, 30f, 40f, 40f };
                                     indoor_D.Widths = columnWidths;
-                                    indoor_D.WidthPercentage = 100;
+                                    indoor_D.Width = 100;
                                     indoor_D.DefaultHorizontalAlignment = Element.ALIGN_CENTER;
                                     indoor_D.DefaultVerticalAlignment = Element.ALIGN_CENTER;
                                     indoor_D.DefaultCellBorderColor = Color.LIGHT_GRAY;
@@ -2218,7 +2218,7 @@ namespace SelectionCode
                 doc.NewPage();
                 Title4 = new Phrase(indexNo.ToString() + "." + MyAppConfig.LanguagesManager.GetLanguageString("Report.Tip.CentralControl"), MyFont.GetFont(TitleSize, 0, iTextSharp.text.Color.BLACK));
                 CentralControl = new Table(1);
-                CentralControl.WidthPercentage = 100;
+                CentralControl.Width = 100;
                 CentralControl.BorderColor = iTextSharp.text.Color.WHITE;
                 Cell Cell2 = new Cell(Title4);
                 Cell2.BorderColor = iTextSharp.text.Color.WHITE;

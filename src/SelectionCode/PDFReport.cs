@@ -31,7 +31,7 @@ namespace SelectionCode
         /// </summary>
         private int[] headerWidths = { 5, 2 };
         Table table = new Table(2);
-        BaseFont bfArial = BaseFont.CreateFont(@"C:\Windows\fonts\ARIAL.TTF", BaseFont.IDENTITY_H, false);
+        BaseFont bfArial = BaseFont.CreateFont(System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Fonts), "ARIAL.TTF"), BaseFont.IDENTITY_H, false);
     
         private int Title;
         private int Text;
@@ -54,7 +54,7 @@ namespace SelectionCode
             Text = 8;
             
             table.SetWidths(headerWidths);
-            table.WidthPercentage = 80; 
+            table.Width = 80; 
             table.Cellpadding = 3;
 
             Cell cell;

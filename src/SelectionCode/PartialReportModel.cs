@@ -38,7 +38,7 @@ namespace SelectionCode
         /// The font is loaded while the object is being built. If this font file is missing,
         /// construction throws before any cell is added.
         /// </summary>
-        BaseFont bfArial = BaseFont.CreateFont("C:\\Windows\\fonts\\ARIAL.TTF",BaseFont.IDENTITY_H,false);
+        BaseFont bfArial = BaseFont.CreateFont(System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Fonts), "ARIAL.TTF"),BaseFont.IDENTITY_H,false);
         public PipingConstrains(iTextSharp.text.Document document,Hashtable tab)
 	    {
             // A Hashtable returns null for a missing key, so calling ToString on it throws. The
@@ -80,7 +80,7 @@ namespace SelectionCode
             // three here.
             table.SetWidths(headerWidths);//设置表格长短 
             //SetWidthPercentage设置以页面百分比显示的表格的宽度 
-            table.WidthPercentage = 80;
+            table.Width = 80;
             //设置相邻单元格间的距离 
             table.Cellpadding = (float)3.0;
             // Section header cells use size 13 on a light grey background. Body rows use the Text
@@ -391,7 +391,7 @@ namespace SelectionCode
         /// </summary>
         int[] headerWidths = { 2,1,1,1,1,1,1 }; // headerWidths
         iTextSharp.text.Table table = new iTextSharp.text.Table(7);
-        BaseFont bfArial = BaseFont.CreateFont("C:\\Windows\\fonts\\ARIAL.TTF", BaseFont.IDENTITY_H, false);
+        BaseFont bfArial = BaseFont.CreateFont(System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Fonts), "ARIAL.TTF"), BaseFont.IDENTITY_H, false);
         /// <summary>
         /// The constructor reads these static fields as header captions. They must be set before an
         /// instance is created, and they are shared by every instance.
@@ -414,7 +414,7 @@ namespace SelectionCode
             // This applies the same widths again on every call. It does not change the layout as
             // long as the array still has seven entries.
             table.SetWidths(headerWidths);//设置表格长短 
-            table.WidthPercentage = 100;
+            table.Width = 100;
             // The font is built from the font file loaded for this instance, at size 10 and
             // default black. The header row uses white text instead.
             iTextSharp.text.Font fnItem = new iTextSharp.text.Font(bfArial, 10);
@@ -496,7 +496,7 @@ namespace SelectionCode
         {
             RowHeight = 60;
             table.SetWidths(headerWidths);//设置表格长短 
-            table.WidthPercentage = 100;
+            table.Width = 100;
             //SetWidthPercentage设置以页面百分比显示的表格的宽度 
             Cell cell = new Cell(new Phrase(Name, MyFont.GetFont(10, 0, iTextSharp.text.Color.WHITE)));
             cell.VerticalAlignment = Element.ALIGN_MIDDLE; //垂直剧中

@@ -30,12 +30,12 @@ namespace SelectionCode
             table = new Table(ColWidth.Length);
             RowHeight = 60;
             table.SetWidths(ColWidth);
-            table.WidthPercentage = 100f;
+            table.Width = 100f;
             table.Cellpadding = 3;
 
             // The Arial face is referenced but not embedded, so the text depends on the font being
             // available where the PDF is viewed.
-            bfArial = iTextSharp.text.pdf.BaseFont.CreateFont("C:\\Windows\\fonts\\ARIAL.TTF",
+            bfArial = iTextSharp.text.pdf.BaseFont.CreateFont(System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Fonts), "ARIAL.TTF"),
                iTextSharp.text.pdf.BaseFont.IDENTITY_H, iTextSharp.text.pdf.BaseFont.NOT_EMBEDDED
                );
             
