@@ -10,6 +10,9 @@ namespace MyCommonTools
     {
         protected InitialOrderHashTable mylist;
         protected MySQLiteDbHelper ak;
+        // the names some subclasses use for ak
+        protected MySQLiteDbHelper dh { get { return ak; } }
+        protected MySQLiteDbHelper mydb { get { return ak; } }
         public InitialOrderHashTable DataLists { get { return mylist; } }
         public AbsSetData()
         {

@@ -1,15 +1,11 @@
 using System.Collections;
+using MyCommonTools;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Drawing;
-using DrawConnectionPic;
-using MyFunction;
-using MyQueryManager;
-using SelectionCode.DeviceSelectCode;
 using System.Data.SQLite;
-using MyCommonType;
 
 namespace SelectionCode
 {

@@ -2,7 +2,7 @@ using System;
 using Microsoft.Office.Interop.Excel;
 
 using MyCommonTools;
-using MyCommonTools.MyAppConfig;
+using static MyCommonTools.MyAppConfig;
 
 namespace SelectionCode
 {

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using MyCommonTools;
-using MyCommonTools.MyAppConfig;
+using static MyCommonTools.MyAppConfig;
 
 using iTextSharp.text;
 using iTextSharp.text.pdf;

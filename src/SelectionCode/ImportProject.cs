@@ -5,7 +5,7 @@ using System.Runtime.Serialization.Json;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
 using MyCommonTools;
-using MyCommonTools.MyAppConfig;
+using static MyCommonTools.MyAppConfig;
 using AirConditionSelection;
 using AirConditionSelection.UI;
 

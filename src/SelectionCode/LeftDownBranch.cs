@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using MyCommonTools;
-using MyCommonTools.MyAppConfig;
+using static MyCommonTools.MyAppConfig;
 
 namespace SelectionCode
 {

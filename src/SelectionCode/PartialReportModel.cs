@@ -1,4 +1,5 @@
 using System.Collections;
+using MyCommonTools;
 using System.Net.Mail;
 using System.Windows.Forms;
 using System.Drawing;

@@ -7,7 +7,7 @@ namespace SelectionCode
     {
         private string Model;
         private string OutdImageFile;
-        private MyCommonTools.ImageUnit OutdoorUnit;
+        private SelectionCode.ImageUnit OutdoorUnit;
 
         /// <summary>
         /// Sets the drawing origin before any child is added, so the image, the label and the
@@ -22,7 +22,7 @@ namespace SelectionCode
             
             SetStartXY(x, y);
 
-            OutdoorUnit = new MyCommonTools.ImageUnit(2, 20, 96, 160, OutdImageFile);
+            OutdoorUnit = new SelectionCode.ImageUnit(2, 20, 96, 160, OutdImageFile);
             AddChild(OutdoorUnit);
 
             System.Drawing.Rectangle rect = OutdoorUnit.GetActualRect();
@@ -42,9 +42,9 @@ namespace SelectionCode
         /// <summary>
         /// 判断点击事件是否是发生在该类上，如果发生则在结果中标记为真并给出型号和部件类型，否则标记为假。
         /// </summary>
-        public override MyCommonTools.ClickResult IsClickedMe(int x, int y)
+        public override SelectionCode.ClickResult IsClickedMe(int x, int y)
         {
-            MyCommonTools.ClickResult cr = new MyCommonTools.ClickResult();
+            SelectionCode.ClickResult cr = new SelectionCode.ClickResult();
             // Only a click on the unit image counts. A click on the model label leaves ItsMe
             // false.
             if (OutdoorUnit.IsClickedMe(x, y).ItsMe)

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 
 using MyCommonTools;
-using MyCommonTools.MyAppConfig;
+using static MyCommonTools.MyAppConfig;
 
 namespace SelectionCode
 {
@@ -68,7 +68,7 @@ namespace SelectionCode
                 modelid = value.Trim();
                 CurrentProject.Saved = false;
 
-                IndoorUnitData iu = MyCommonTools.MyAppConfig.MyAppConfig.deviceDataManager.IndoorUnits[modelid];
+                IndoorUnitData iu = MyCommonTools.MyAppConfig.deviceDataManager.IndoorUnits[modelid];
                 if (iu != null)
                 {
                     model = iu.Model;
@@ -115,7 +115,7 @@ namespace SelectionCode
                 // An empty controller is lazily replaced by the model's default and cached.
                 if (controllerID.Trim().Length == 0)
                 {
-                    controllerID = MyCommonTools.MyAppConfig.MyAppConfig.deviceDataManager.IndoorUnits[ModelID].DefaultCtrl;
+                    controllerID = MyCommonTools.MyAppConfig.deviceDataManager.IndoorUnits[ModelID].DefaultCtrl;
                 }
 
                 return controllerID;
@@ -125,19 +125,19 @@ namespace SelectionCode
                 controllerID = value.Trim();
                 if (controllerID == "")
                 {
-                    controllerID = MyCommonTools.MyAppConfig.MyAppConfig.deviceDataManager.IndoorUnits[ModelID].DefaultCtrl;
+                    controllerID = MyCommonTools.MyAppConfig.deviceDataManager.IndoorUnits[ModelID].DefaultCtrl;
                 }
                 CurrentProject.Saved = false;
 
 
-                WiredCtrlData wc = MyCommonTools.MyAppConfig.MyAppConfig.deviceDataManager.WiredCtrls[controllerID];
+                WiredCtrlData wc = MyCommonTools.MyAppConfig.deviceDataManager.WiredCtrls[controllerID];
                 if (wc != null)
                 {
                     controllermodel = wc.Model;
                 }
                 else
                 {
-                    WirelessCtrlData wlc = MyCommonTools.MyAppConfig.MyAppConfig.deviceDataManager.WirelessCtrls[controllerID];
+                    WirelessCtrlData wlc = MyCommonTools.MyAppConfig.deviceDataManager.WirelessCtrls[controllerID];
                     if (wlc != null)
                     {
                         controllermodel = wlc.Model;
@@ -158,7 +158,7 @@ namespace SelectionCode
                 {
                     // With no controller model of its own, the default model of the indoor unit is
                     // reported.
-                    return MyCommonTools.MyAppConfig.MyAppConfig.deviceDataManager.IndoorUnits[ModelID].DefaultCtrlModel;
+                    return MyCommonTools.MyAppConfig.deviceDataManager.IndoorUnits[ModelID].DefaultCtrlModel;
                 }
                 else
                 {
@@ -175,14 +175,14 @@ namespace SelectionCode
             get
             {
                 // A controller found in neither the wired nor the wireless table counts as wired.
-                WiredCtrlData wc = MyCommonTools.MyAppConfig.MyAppConfig.deviceDataManager.WiredCtrls[ControllerID];
+                WiredCtrlData wc = MyCommonTools.MyAppConfig.deviceDataManager.WiredCtrls[ControllerID];
                 if (wc != null)
                 {
                     return true;
                 }
                 else
                 {
-                    WirelessCtrlData wlc = MyCommonTools.MyAppConfig.MyAppConfig.deviceDataManager.WirelessCtrls[ControllerID];
+                    WirelessCtrlData wlc = MyCommonTools.MyAppConfig.deviceDataManager.WirelessCtrls[ControllerID];
                     if (wlc != null)
                     {
                         return false;
@@ -225,7 +225,7 @@ namespace SelectionCode
         {
             get
             {
-                IndoorUnitData iu = MyCommonTools.MyAppConfig.MyAppConfig.deviceDataManager.IndoorUnits[ModelID];
+                IndoorUnitData iu = MyCommonTools.MyAppConfig.deviceDataManager.IndoorUnits[ModelID];
                 double dResult;
                 // AHU families use the catalogue cooling capacity with no temperature correction
                 // and have no heating capacity.
@@ -246,7 +246,7 @@ namespace SelectionCode
         {
             get
             {
-                IndoorUnitData iu = MyCommonTools.MyAppConfig.MyAppConfig.deviceDataManager.IndoorUnits[ModelID];
+                IndoorUnitData iu = MyCommonTools.MyAppConfig.deviceDataManager.IndoorUnits[ModelID];
                 double dResult;
                 if ( iu.FamilyID.Contains("_AHU"))
                 {
@@ -387,7 +387,7 @@ namespace SelectionCode
             else
             {
                 // Older files have no Panel field, so it is taken from the unit's catalogue entry.
-                Panel = MyCommonTools.MyAppConfig.MyAppConfig.deviceDataManager.IndoorUnits[ModelID].Panel;
+                Panel = MyCommonTools.MyAppConfig.deviceDataManager.IndoorUnits[ModelID].Panel;
             }
             Pump = br.ReadString();
             Filter = br.ReadString();

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Drawing;
 using MyCommonTools;
-using SelectionCode.SelectionLog;
 
 namespace SelectionCode
 {

@@ -1,6 +1,5 @@
 using System.Drawing;
 using MyCommonTools;
-using SelectionCode.SelectionLog;
 
 namespace SelectionCode
 {
