@@ -37,7 +37,7 @@ namespace SelectionCode
         {
             if (File.Exists(imageFileName))
             {
-                imageToBeShown = Image.FromFile(imageFileName);
+                imageToBeShown = MyCommonTools.ShowPicture.LoadImage(imageFileName);
             }
             else
             {

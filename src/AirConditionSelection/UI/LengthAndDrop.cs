@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using SelectionCode;
+using static SelectionCode.CodeConstants;
 using MyCommonTools;
 namespace AirConditionSelection.UI
 {
