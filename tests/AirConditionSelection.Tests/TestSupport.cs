@@ -21,9 +21,20 @@ namespace AirConditionSelection.Tests
         public static readonly string Ini = Path.Combine(Application.StartupPath, "Config.ini");
         static readonly string Shipped = Path.GetFullPath(Path.Combine(Application.StartupPath, "../../../../../data/Config.ini"));
 
+        /// <summary>The windows the program's start opened (a load failure shows a message box).</summary>
+        public static List<Form> StartDialogs;
+
         public static void Config()
         {
             File.Copy(Shipped, Ini, true);
+            if (StartDialogs == null)
+            {
+                using (ModalWatcher w = new ModalWatcher())
+                {
+                    MyAppConfig.MyConfig.ToString();
+                    StartDialogs = w.Seen;
+                }
+            }
             MyAppConfig.MyConfig = new MyConfigData(Ini);
         }
     }
