@@ -14,8 +14,8 @@ namespace MyCommonTools
         private static extern IntPtr LoadCursorFromFile(string fileName);
         
         /// <summary>
-        /// The custom cursor is loaded and the previous cursor captured only on the first call;
-        /// later calls reuse both, so a different cursorFile is ignored once one has been loaded.
+        /// The custom cursor is loaded only on the first call, so a different cursorFile is ignored
+        /// once one has been loaded; the previous cursor is captured on every call.
         /// </summary>
         public static bool SetCustomCursor(string cursorFile)
         {
@@ -26,8 +26,8 @@ namespace MyCommonTools
             if (CustomCursor == null)
             {
                 CustomCursor = new Cursor(cursorFile);
-                OldCursor = Cursor.Current;
             }
+            OldCursor = Cursor.Current;
             Cursor.Current = CustomCursor;
             return true;
         }

@@ -239,9 +239,8 @@ namespace MyCommonTools
             switch (MyAppConfig.MyConfig.WaterVolumnUnit)
             {
                 case 1: val = Math.Round(val, 2, MidpointRounding.AwayFromZero); return val;
-                // Standard is L/min; there are 60 of them per L/s, which is why the value is
-                // multiplied by 60.
-                case 2: val *= 60; val = Math.Round(val, 2, MidpointRounding.AwayFromZero); return val;
+                // Standard is L/min; there are 60 of them per L/s, so the value is divided by 60.
+                case 2: val /= 60; val = Math.Round(val, 2, MidpointRounding.AwayFromZero); return val;
                 // 3.7855 L per US gallon. Example: 37.855 L/min gives 10.0 GPM.
                 case 3: val /= 3.7855; val = Math.Round(val, 2, MidpointRounding.AwayFromZero); return val;
             }
@@ -257,7 +256,7 @@ namespace MyCommonTools
             switch (MyAppConfig.MyConfig.WaterVolumnUnit)
             {
                 case 1: return val;
-                case 2: val /= 60; return val;
+                case 2: val *= 60; return val;
                 case 3: val *= 3.7855; return val;
             }
             return 0;
@@ -293,9 +292,9 @@ namespace MyCommonTools
             switch (MyAppConfig.MyConfig.AirflowUnit)
             {
                 case 1: _val = (int)(_val * 10 + 0.5) / 10.0; break;
-                // Standard is m³/h. Example: 120 m³/h * 60 = 7200.0.
-                case 2: _val *= 60; _val = (int)(_val * 10 + 0.5) / 10.0; break;
-                case 3: _val *= 3600; _val = (int)(_val * 10 + 0.5) / 10.0; break;
+                // Standard is m³/h. Example: 120 m³/h / 60 = 2.0 m³/min.
+                case 2: _val /= 60; _val = (int)(_val * 10 + 0.5) / 10.0; break;
+                case 3: _val /= 3600; _val = (int)(_val * 10 + 0.5) / 10.0; break;
                 case 4: _val *= 16.67; _val = (int)(_val * 10 + 0.5) / 10.0; break;
                 // Example: 169 m³/h / 1.69 = 100.0 CFM.
                 case 5: _val /= 1.69; _val = (int)(_val * 10 + 0.5) / 10.0; break;
@@ -315,8 +314,8 @@ namespace MyCommonTools
             double _val = val;
             switch (MyAppConfig.MyConfig.AirflowUnit)
             {
-                case 2: _val /= 60; break;
-                case 3: _val /= 3600; break;
+                case 2: _val *= 60; break;
+                case 3: _val *= 3600; break;
                 case 4: _val /= 16.67; break;
                 case 5: _val *= 1.69; break;
                 case 6: _val = _val * 60 / 16.67; break;

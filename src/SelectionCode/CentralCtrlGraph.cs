@@ -603,8 +603,8 @@ namespace SelectionCode
         }
 
         /// <summary>
-        /// Releasing over the cable opens the length dialog. The result is read back from the
-        /// dialog's static CableLength and Model.
+        /// Releasing over the cable opens the length dialog. An accepted result is read back from
+        /// the dialog's static CableLength and Model.
         /// </summary>
         private void CtrlMouseUp(Object sender, MouseEventArgs e)
         {
@@ -616,8 +616,11 @@ namespace SelectionCode
                     MyCommonTools.MyAppConfig.deviceDataManager.CentralCtrlCables.GetSuitableCable("CentralCtrlCable-Normal", LanCableLength).MaxLength,
                     LanCableLength);
                 cableLengthForm.ShowDialog();
-                LanCableLength = AirConditionSelection.UI.CableLengthForm.CableLength;
-                LanCable.ID = AirConditionSelection.UI.CableLengthForm.Model;
+                if (AirConditionSelection.UI.CableLengthForm.isOK)
+                {
+                    LanCableLength = AirConditionSelection.UI.CableLengthForm.CableLength;
+                    LanCable.ID = AirConditionSelection.UI.CableLengthForm.Model;
+                }
                 ShowCtrlImage();
             }
         }

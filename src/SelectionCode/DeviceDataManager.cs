@@ -522,7 +522,7 @@ namespace SelectionCode
 					family.Add((IndFamilyData)IDUsFamily.DataLists[a]);
 				}
 				else
-				{
+				{	serieOK=false;	// each family is judged on its own units
 					for(int i=0; i<this.IndoorUnits.DataLists.Count; i++)
 					{	indu=(IndoorUnitData)IndoorUnits.DataLists[i];
 						if(indu.FamilyID==a)	//找到了满足该家族的所有室内机单位

@@ -212,10 +212,10 @@ namespace SelectionCode
 
             if (Math.Abs(minO - maxO) < 0.01)
             {
-                index1 += theHeader.OutdoorWBsInlet.Count * theHeader.Combinations.IndexOf(minO) * 3;
+                index1 += theHeader.OutdoorWBsInlet.Count * theHeader.Combinations.IndexOf(minO) * 4;
                 // Snaps the inlet temperature to a header value so IndexOf finds it.
                 inletTemp = ExtractDataFromTable.GetValIndex(inletTemp, theHeader.OutdoorWBsInlet).Val;
-                index1 += theHeader.OutdoorWBsInlet.IndexOf(inletTemp) * 3;
+                index1 += theHeader.OutdoorWBsInlet.IndexOf(inletTemp) * 4;
                 for (int i1 = 0; i1 < MyCommonTools.MyAppConfig.deviceDataManager.WaterODUsVolumn[ODUdataID].WaterVolumn.Count; ++i1)
                 {
                     // Water volume is snapped to a listed value within 0.3; otherwise the raw
@@ -234,12 +234,12 @@ namespace SelectionCode
                     waterVolumn);
             }
 
-            int index_1 = index1 + theHeader.OutdoorWBsInlet.Count * theHeader.Combinations.IndexOf(minO) * 3;
-            int index_2 = index1 + theHeader.OutdoorWBsInlet.Count * theHeader.Combinations.IndexOf(maxO) * 3;
+            int index_1 = index1 + theHeader.OutdoorWBsInlet.Count * theHeader.Combinations.IndexOf(minO) * 4;
+            int index_2 = index1 + theHeader.OutdoorWBsInlet.Count * theHeader.Combinations.IndexOf(maxO) * 4;
 
             inletTemp = ExtractDataFromTable.GetValIndex(inletTemp, theHeader.OutdoorWBsInlet).Val;
-            index_1 += theHeader.OutdoorWBsInlet.IndexOf(inletTemp) * 3;
-            index_2 += theHeader.OutdoorWBsInlet.IndexOf(inletTemp) * 3;
+            index_1 += theHeader.OutdoorWBsInlet.IndexOf(inletTemp) * 4;
+            index_2 += theHeader.OutdoorWBsInlet.IndexOf(inletTemp) * 4;
             for (int i1 = 0; i1 < MyCommonTools.MyAppConfig.deviceDataManager.WaterODUsVolumn[ODUdataID].WaterVolumn.Count; ++i1)
             {
                 if (Math.Abs(waterVolumn - MyCommonTools.MyAppConfig.deviceDataManager.WaterODUsVolumn[ODUdataID].WaterVolumn[i1]) < 0.3)

@@ -27,6 +27,8 @@ namespace SelectionCode
         }
         private void PushBackwordStack(MyProject newProj)
         {
+            // A new edit ends the states that could be redone.
+            ClearFwStack();
             BackwordHistory.Add(newProj);
         }
         /// <summary>

@@ -71,7 +71,9 @@ namespace AirConditionSelection.UI
                     break;
             }
 
-            labelRangeVal.Text = MyAppConfig.UnitConverter.ToCurrentLength(max).ToString();
+            // The maximum comes in metres; from here on it is kept in display units for every type.
+            max = MyAppConfig.UnitConverter.ToCurrentLength(max);
+            labelRangeVal.Text = max.ToString();
             // -999999 and 0 both mean "no length yet", so the box is left empty for fresh input.
             if (CableLength != -999999 && CableLength != 0)
             {
