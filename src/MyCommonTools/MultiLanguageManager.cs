@@ -8,7 +8,9 @@ namespace MyCommonTools
     /// <summary>
     /// The program's strings in the current language. Language\Languages.ini lists the languages
     /// (ID from 1 in list order, the Excel translation file, the string file and the names of all
-    /// languages in this one); a string file holds one "key TAB text" line per string.
+    /// languages in this one); a string file holds one "key TAB text" line per string. A
+    /// translation workbook holds the same pairs on its first sheet: keys in column A, texts in
+    /// column B, from row 2 (row 1 is the header).
     /// </summary>
     public class MultiLanguageManager
     {
@@ -74,6 +76,59 @@ namespace MyCommonTools
                 if (tab > 0)
                     strings[line.Substring(0, tab).Trim()] = line.Substring(tab + 1).Replace(@"\r\n", "\r\n");
             }
+            return true;
+        }
+
+        /// <summary>
+        /// Rewrites every language's string file from its translation workbook, then reloads the
+        /// current language. False when a workbook cannot be read; the string files read so far
+        /// are already written.
+        /// </summary>
+        public bool GetDataFromExcel()
+        {
+            foreach (LanguageData lang in LanguagesInfo.Languages)
+            {
+                ExcelCommonOpt excel = new ExcelCommonOpt(startupPath + LanguagesInfo.TranslateDirectory + lang.TranslateFileName);
+                if (!excel.ExcelWorkedOK())
+                    return false;
+                SortedDictionary<string, string> pairs = new SortedDictionary<string, string>(StringComparer.Ordinal);
+                for (int row = 2; excel.GetCellContent(1, row, 1) != null; row++)
+                    pairs[excel.GetCellContent(1, row, 1).ToString().Trim()] = excel.GetCellContent(1, row, 2, "").ToString().Replace("\r\n", @"\r\n");
+                excel.ExitExcel();
+                List<string> lines = new List<string>();
+                foreach (KeyValuePair<string, string> p in pairs)
+                    lines.Add(p.Key + "\t" + p.Value);
+                File.WriteAllLines(startupPath + lang.DataFile, lines.ToArray(), new UTF8Encoding(false));
+            }
+            return LoadStrings();
+        }
+
+        /// <summary>
+        /// newFile is a copy of the reference (first) language's workbook, with every current key;
+        /// each key that the old translation workbook has gets its old text, so only the new keys
+        /// are left to translate.
+        /// </summary>
+        public bool GetUpdatedLanguageFile(string newFile, string oldFile)
+        {
+            ExcelCommonOpt old = new ExcelCommonOpt(oldFile);
+            ExcelCommonOpt updated = new ExcelCommonOpt(newFile);
+            if (!old.ExcelWorkedOK() || !updated.ExcelWorkedOK())
+            {
+                old.ExitExcel();
+                updated.ExitExcel();
+                return false;
+            }
+            Dictionary<string, object> oldTexts = new Dictionary<string, object>();
+            for (int row = 2; old.GetCellContent(1, row, 1) != null; row++)
+                oldTexts[old.GetCellContent(1, row, 1).ToString().Trim()] = old.GetCellContent(1, row, 2, "");
+            old.ExitExcel();
+            object text;
+            for (int row = 2; updated.GetCellContent(1, row, 1) != null; row++)
+            {
+                if (oldTexts.TryGetValue(updated.GetCellContent(1, row, 1).ToString().Trim(), out text))
+                    updated.SetCellContent(1, row, 2, text);
+            }
+            updated.OperationOK();
             return true;
         }
 
