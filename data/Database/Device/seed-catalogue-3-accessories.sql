@@ -113,8 +113,8 @@ INSERT INTO [CentralCtrlCable] (CableSeriesID, CableModel, MaxLength) VALUES
     ('CentralCtrlCable-Normal', 'Cable.Central.2x1.25', 1200);
 
 INSERT INTO [IndPowerCable] (IndPowerCableSeries, MaxCurrent, CableDia, MaxLength, Breaker) VALUES
-    ('IDUpowerCable-Normal', 10, 1.5, 30, 16),
-    ('IDUpowerCable-Normal', 16, 2.5, 40, 20),
+    ('IDUpowerCable-Normal', 10, 2, 30, 16),
+    ('IDUpowerCable-Normal', 16, 3.5, 40, 20),
     ('IDUpowerCable-Normal', 25, 4, 50, 32),
     ('IDUpowerCable-Normal', 32, 6, 60, 40);
 
