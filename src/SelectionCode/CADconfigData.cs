@@ -39,8 +39,8 @@ namespace SelectionCode
         }
 
         /// <summary>
-        /// The entry of a .dxf file given by its full path (MyDXF.AddBlock passes the lower-cased
-        /// path below Application.StartupPath), or null when it has none.
+        /// The entry of a .dxf file given by its full path (MyDXF.AddBlock passes the path below
+        /// Application.StartupPath), or null when it has none.
         /// </summary>
         public CADconfigData this[string dxfFile]
         {

@@ -168,7 +168,8 @@ namespace SelectionCode
             iTextSharp.text.Font fontIndoorNote = new Font(bfArial, 12);
 
             // The file is created or overwritten here, before any content is built.
-            pdf = PdfWriter.GetInstance(document, new FileStream(FileName, FileMode.Create));
+            FileStream stream = new FileStream(FileName, FileMode.Create);   // the package's writer leaves it open
+            pdf = PdfWriter.GetInstance(document, stream);
 
             //整页设置成白色
             Table tableHead = new Table(1);
@@ -294,7 +295,7 @@ namespace SelectionCode
                             phraseInfo1 = new Phrase("Air Cooled", fontIndoorNote);
                         phraseInfo2 = new Phrase(oduData.Refriherant, fontIndoorNote);
                         phraseInfo3 = new Phrase(oduData.PowerType, fontIndoorNote);
-                        if (oduData.isHeatPump)
+                        if (!oduData.isHeatPump)
                             phraseInfo4 = new Phrase("Cooling Only", fontIndoorNote);
                         else
                             phraseInfo4 = new Phrase("Heat Pump", fontIndoorNote);
@@ -405,6 +406,7 @@ namespace SelectionCode
             try
             {
                 document.Close();
+                stream.Close();
             }
             catch
             {

@@ -105,11 +105,9 @@ namespace SelectionCode
         {
             if (imageToBeShown == null) return;
 
-            // If the lowercased path does not exist, try the .jpg name, then look for a .dxf with
-            // the same base name. A .dxf found there is inserted as a block instead of the raster
-            // image.
+            // If the path does not exist, try the .jpg name, then look for a .dxf with the same
+            // base name. A .dxf found there is inserted as a block instead of the raster image.
             string filename = fileName;
-            filename = filename.ToLower();
             if (!File.Exists(filename)){
                 filename = filename.Replace(".png",".jpg");
             }

@@ -71,6 +71,7 @@ namespace SelectionCode
         {
             Document doc;
             int indexNo=1;
+            FileStream stream = null;   // the package's writers leave it open: closed below
             if (isA4)
             {
                 doc = new Document(PageSize.A4);
@@ -91,7 +92,7 @@ namespace SelectionCode
                     // The writer must be attached before doc.Open. The static rtfHeaderFooter
                     // fields must be set before its constructor runs, because the constructor
                     // reads them.
-                    pdf = PdfWriter.GetInstance(doc, new FileStream(FileName, FileMode.Create));
+                    pdf = PdfWriter.GetInstance(doc, stream = new FileStream(FileName, FileMode.Create));
                     rtfHeaderFooter.LogoPicture = Window.Application.StartupPath + "\\Picture\\System\\ReportHeader.png";
                     rtfHeaderFooter.SoftwareName = MyAppConfig.LanguagesManager.GetLanguageString("MajorInformation.SoftwareName");
                     rtfHeaderFooter.ProjectName = CurrentProject.ProjectName;
@@ -100,7 +101,7 @@ namespace SelectionCode
                 }
                 else
                 {
-                    rtf = RtfWriter.GetInstance(doc, new FileStream(FileName, FileMode.Create));
+                    rtf = RtfWriter.GetInstance(doc, stream = new FileStream(FileName, FileMode.Create));
                     rtfHeaderFooter.LogoPicture = Window.Application.StartupPath + "\\Picture\\System\\ReportHeader.png";
                     rtfHeaderFooter.SoftwareName = MyAppConfig.LanguagesManager.GetLanguageString("MajorInformation.SoftwareName");
                     rtfHeaderFooter.ProjectName = CurrentProject.ProjectName;
@@ -541,7 +542,7 @@ namespace SelectionCode
                                 // The temp file name is fixed, so each system overwrites the
                                 // previous image. This works because the image is read back right
                                 // after it is saved.
-                                string TmpPath = Environment.GetEnvironmentVariable("TEMP") + "\\";
+                                string TmpPath = Environment.GetEnvironmentVariable("TEMP") + Path.DirectorySeparatorChar;
                                 //Image
                                 Paragraph parapiping = new Paragraph("", FontFactory.GetFont(FontFactory.TIMES_ROMAN, 12, Font.BOLDITALIC));
                                 if (currentOutdoorDsgn.pipingGraph != null)
@@ -731,7 +732,7 @@ namespace SelectionCode
                                 doc.Add(Wiring);
 
 
-                                string TmpPath = Environment.GetEnvironmentVariable("TEMP") + "\\";
+                                string TmpPath = Environment.GetEnvironmentVariable("TEMP") + Path.DirectorySeparatorChar;
                                 Paragraph parapiping = new Paragraph("", FontFactory.GetFont(FontFactory.TIMES_ROMAN, 12, Font.BOLDITALIC));
                                 if (currentOutdoorDsgn.wiringGraph != null)
                                 {
@@ -2215,6 +2216,8 @@ namespace SelectionCode
                 /************end**********/
 
                 /*CentralControl-Diagram*/
+                if (ContainCentralCtrlDiagram)
+                {
                 doc.NewPage();
                 Title4 = new Phrase(indexNo.ToString() + "." + MyAppConfig.LanguagesManager.GetLanguageString("Report.Tip.CentralControl"), MyFont.GetFont(TitleSize, 0, iTextSharp.text.Color.BLACK));
                 CentralControl = new Table(1);
@@ -2231,7 +2234,7 @@ namespace SelectionCode
                 /*CentralControl-topology*/
                 for (int i = 0; i < CurrentProject.CentralCtrls.Count; i++)
                 {
-                    string TmpPath = Environment.GetEnvironmentVariable("TEMP") + "\\";
+                    string TmpPath = Environment.GetEnvironmentVariable("TEMP") + Path.DirectorySeparatorChar;
                     Paragraph parapiping = new Paragraph("", FontFactory.GetFont(FontFactory.TIMES_ROMAN, 12, Font.BOLDITALIC));
                     if (CurrentProject.CentralCtrls[i] != null)
                     {
@@ -2383,6 +2386,7 @@ namespace SelectionCode
                         doc.NewPage();
                     }
                 }
+                }
                 /************end***********/
 
                 /*Gen dxf-file*/
@@ -2489,6 +2493,7 @@ namespace SelectionCode
             }
             catch (Exception ex)
             {
+                stream?.Close();
                 Window.MessageBox.Show(MyAppConfig.LanguagesManager.GetLanguageString("Report.Tip.CreateFileError") + ex.ToString(), MyAppConfig.LanguagesManager.GetLanguageString("MessageBox.ButtonText.Error"));
                 return false;
             }
@@ -2499,6 +2504,7 @@ namespace SelectionCode
                 // Close flushes and finishes the file. Its failure is reported separately from
                 // build errors.
                 doc.Close();
+                stream.Close();
             }
             catch
             {

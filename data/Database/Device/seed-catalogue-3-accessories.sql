@@ -118,25 +118,30 @@ INSERT INTO [IndPowerCable] (IndPowerCableSeries, MaxCurrent, CableDia, MaxLengt
     ('IDUpowerCable-Normal', 25, 4, 50, 32),
     ('IDUpowerCable-Normal', 32, 6, 60, 40);
 
--- Chillers: an air-cooled modular heat pump (rated capacity used as it is) and an air-cooled
--- cooling-only screw series (capacity table below). Combined models list their modules.
+-- Chillers: an air-cooled modular heat pump (rated capacity used as it is), an air-cooled
+-- cooling-only screw series (capacity table below) and an air-cooled oil-free centrifugal series
+-- (the one ChillerReport writes pages for; its documents are the placeholders in ChillerData).
+-- Combined models list their modules.
 INSERT INTO [ChillerODUseries] (SeriesID, SeriesName, Available, Refrigerant, isWaterCooled, isHeatPump, ShowOrder) VALUES
     ('Air-cooled.Modular.R410A', 'ChillerSeries.AirModular', 1, 'R410A', 0, 1, 1),
-    ('Air-cooled.Screw', 'ChillerSeries.AirScrew', 1, 'R410A', 0, 0, 2);
+    ('Air-cooled.Screw', 'ChillerSeries.AirScrew', 1, 'R410A', 0, 0, 2),
+    ('Air-cooled.OilFreeCentrifugal', 'ChillerSeries.AirOilFree', 1, 'R410A', 0, 0, 3);
 
 INSERT INTO [ChillerODUmodelPower] (Model, DataID, PowerType, PowerHz, PowerVol, Combinations, PictureFile) VALUES
     ('CHM-030', 'CHM-030', '3,380~415,50', '50Hz|60Hz', '380V', '', '\Chiller\Chiller.png'),
     ('CHM-065', 'CHM-065', '3,380~415,50', '50Hz|60Hz', '380V', '', '\Chiller\Chiller.png'),
     ('CHM-130', 'CHM-130', '3,380~415,50', '50Hz|60Hz', '380V', 'CHM-065,CHM-065', '\Chiller\Chiller.png'),
     ('CHS-350', 'CHS-350', '3,380~415,50', '50Hz', '380V', '', '\Chiller\Chiller.png'),
-    ('CHS-500', 'CHS-500', '3,380~415,50', '50Hz', '380V', '', '\Chiller\Chiller.png');
+    ('CHS-500', 'CHS-500', '3,380~415,50', '50Hz', '380V', '', '\Chiller\Chiller.png'),
+    ('CHF-700', 'CHF-700', '3,380~415,50', '50Hz', '380V', '', '\Chiller\Chiller.png');
 
 INSERT INTO [ChillerODUdetail] (DataID, SeriesID, CoolingCapacity, CoolingPowerInput, CoolingCurrent, HeatingCapacity, HeatingPowerInput, HeatingCurrent, MaxInputCurrent, MaxRunCurrent, RefCharged, WaterFlow, Size, Weight) VALUES
     ('CHM-030', 'Air-cooled.Modular.R410A', 30, 9.4, 17, 32, 9.6, 17.5, 26, 24, 6.5, 5.2, '1320*860*1770', '320'),
     ('CHM-065', 'Air-cooled.Modular.R410A', 65, 20.3, 36.5, 69, 20.8, 37.5, 52, 48, 13, 11.2, '2100*900*2200', '580'),
     ('CHM-130', 'Air-cooled.Modular.R410A', 130, 40.6, 73, 138, 41.6, 75, 104, 96, 26, 22.4, '2100*900*2200 x2', '1160'),
     ('CHS-350', 'Air-cooled.Screw', 350, 108, 190, 0, 0, 0, 280, 250, 65, 60.2, '5300*2250*2450', '4200'),
-    ('CHS-500', 'Air-cooled.Screw', 500, 152, 268, 0, 0, 0, 390, 350, 90, 86, '7400*2250*2450', '5600');
+    ('CHS-500', 'Air-cooled.Screw', 500, 152, 268, 0, 0, 0, 390, 350, 90, 86, '7400*2250*2450', '5600'),
+    ('CHF-700', 'Air-cooled.OilFreeCentrifugal', 700, 182, 320, 0, 0, 0, 450, 400, 110, 120.4, '9800*2300*2550', '8300');
 
 -- Screw chiller cooling: sub-blocks per load [100, 75, 50, 25], rows = leaving water [5, 7, 9, 11], columns = ambient [25, 30, 35, 40, 46].
 -- Values: rated x load x (1 + 0.03 (leaving - 7)) x (1 - 0.008 (ambient - 35)).
@@ -177,5 +182,5 @@ INSERT INTO [ChillerCoolingCapacity] (Model, V1, V2, V3, V4, V5) VALUES
     ('CHS-500', 143.1, 137.8, 132.5, 127.2, 120.8),
     ('CHS-500', 151.2, 145.6, 140, 134.4, 127.7);
 
--- The heating tables and the oil-free centrifugal corrections stay empty (no such series here).
--- CADconfigTab stays empty: no device DXF drawings ship, so DXF export places the pictures.
+-- The heating tables and the oil-free centrifugal corrections stay empty (ratio 1: rated capacity).
+-- CADconfigTab: seed-dxf.sql (the outdoor unit's drawing; other devices are exported as pictures).

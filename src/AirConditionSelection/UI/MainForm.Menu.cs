@@ -13,6 +13,7 @@ namespace AirConditionSelection.UI
         public MainForm()
         {
             InitializeComponent();
+            InitializeReport();
             FillInfoChoices();
             // 7 degC: the leaving water temperature the chillers are rated at.
             textBoxLeavingWater.Text = MyAppConfig.UnitConverter.ToCurrentTemperature(7).ToString();
