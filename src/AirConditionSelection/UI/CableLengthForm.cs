@@ -32,6 +32,9 @@ namespace AirConditionSelection.UI
             // dialog's confirmation.
             isOK = false;
             InitializeComponent();
+            // Mono lays a dialog out again when a message box it owned is finalized, by then
+            // without its fonts; a closed dialog keeps its layout suspended.
+            FormClosed += delegate { SuspendLayout(); };
         }
 
         private void CableLengthForm_Load(object sender, EventArgs e)

@@ -34,6 +34,9 @@ namespace AirConditionSelection.UI
             OriginalGraph = graph;
             CentralCtrlSaved = true;
             InitializeComponent();
+            // Mono lays a dialog out again when a dialog it owned (the cable length) is
+            // finalized, by then without its fonts; a closed dialog keeps its layout suspended.
+            FormClosed += delegate { SuspendLayout(); };
         }
 
         private void CentralCtrlForm_Load(object sender, EventArgs e)
@@ -200,7 +203,11 @@ namespace AirConditionSelection.UI
             {
                 PictureBox old = c as PictureBox;
                 if (old != null && old.Image != null)
+                {
                     old.Image.Dispose();
+                    // the removed box may still be painted
+                    old.Image = null;
+                }
             }
             flowLayoutPanelDevices.Controls.Clear();
             foreach (object dev in GetDevices(WorkGraph.ControlMode))
@@ -323,7 +330,9 @@ namespace AirConditionSelection.UI
             if (!dragging)
                 return;
             dragging = false;
-            WorkGraph.DragMouseUp(dragObj, sender, e);
+            // Where the pointer is: Mono garbles the release's Y when the release is left of the picture.
+            Point at = ((Control)sender).PointToClient(Control.MousePosition);
+            WorkGraph.DragMouseUp(dragObj, sender, new MouseEventArgs(e.Button, e.Clicks, at.X, at.Y, e.Delta));
             dragObj = null;
             CentralCtrlSaved = false;
             ResetFreeODUs();

@@ -54,6 +54,9 @@ namespace AirConditionSelection.UI
         {
             //定義LengthAndDrop 
             InitializeComponent();
+            // Mono lays a dialog out again when a message box it owned is finalized, by then
+            // without its fonts; a closed dialog keeps its layout suspended.
+            FormClosed += delegate { SuspendLayout(); };
             NodeType = type;
             curPipingNode = node;
             curPipingGraph = pipingGraph;

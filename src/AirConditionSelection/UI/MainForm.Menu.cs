@@ -14,6 +14,7 @@ namespace AirConditionSelection.UI
         {
             InitializeComponent();
             InitializeReport();
+            InitializeDiagrams();
             FillInfoChoices();
             // 7 degC: the leaving water temperature the chillers are rated at.
             textBoxLeavingWater.Text = MyAppConfig.UnitConverter.ToCurrentTemperature(7).ToString();
