@@ -70,9 +70,10 @@ namespace MyCommonTools {
                 }
 
             }
-            // The source workbook is released only on success. The new workbook stays open and
-            // visible.
+            // The source workbook is released only on success. The new workbook is saved (as a
+            // new workbook is: BookN.xlsx in the documents folder).
             chiller.OperationOK();
+            newFile.OperationOK();
             return true;
         }
 

@@ -147,14 +147,14 @@ namespace SelectionCode
                 excel.SetCellContent(2, r + 2, 1, room.Name);
                 excel.SetCellContent(2, r + 2, 4, room.Area);
                 excel.SetCellContent(2, r + 2, 5, UnitConverter.ToCapacityW(room.UnitLoadCooling));
-                // The design load is written only when area and unit load are both unset;
-                // otherwise the sheet leaves it blank.
-                if (room.Area <= 0 && room.UnitLoadCooling <= 0)
+                // The design load is written unless area and unit load are both set; then the
+                // template's formula gives it from them.
+                if (room.Area <= 0 || room.UnitLoadCooling <= 0)
                 {
                     excel.SetCellContent(2, r + 2, 6, room.DesignLoadCooling);
                 }
                 excel.SetCellContent(2, r + 2, 7, UnitConverter.ToCapacityW(room.UnitLoadHeating));
-                if (room.Area <= 0 && room.UnitLoadHeating <= 0)
+                if (room.Area <= 0 || room.UnitLoadHeating <= 0)
                 {
                     excel.SetCellContent(2, r + 2, 8, room.DesignLoadHeating);
                 }

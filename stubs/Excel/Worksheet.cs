@@ -196,6 +196,12 @@ namespace Microsoft.Office.Interop.Excel
 
         private static void SetValue(ICell cell, object value)
         {
+            // A value written over a formula replaces it, as in Excel (NPOI would keep the formula
+            // and change only its cached result).
+            if (cell.CellType == CellType.Formula)
+            {
+                cell.SetBlank();
+            }
             if (value == null || value is System.Reflection.Missing)
             {
                 cell.SetBlank();

@@ -568,9 +568,12 @@ namespace AirConditionSelection.UI
 
         private void btnFaultCode_Click(object sender, EventArgs e)
         {
-            String fileName = @"d:\test.db";
-            string configFile = @"F:\IxridexNew\Ixridex\Documents\1-整理后\故障码\FaultcodeConfig.xlsx";
-            string dataFile = @"F:\IxridexNew\Ixridex\Documents\1-整理后\故障码\Faultcode.xlsx";
+            // The workbooks lie in the Documents folder beside the program's folder, as for the
+            // chiller data; the database is written beside them.
+            string dir = Application.StartupPath + @"\..\Documents\1-整理后\故障码\";
+            String fileName = dir + "test.db";
+            string configFile = dir + "FaultcodeConfig.xlsx";
+            string dataFile = dir + "Faultcode.xlsx";
             MySQLiteDbHelper helper = new MySQLiteDbHelper(fileName,configFile);
             if (helper.ImportDatabase(dataFile, false))
             {
@@ -699,6 +702,7 @@ namespace AirConditionSelection.UI
             }
             #endregion
             origExcel.OperationOK();
+            resultExcel.OperationOK();
             MessageBox.Show("OK");
         }
 

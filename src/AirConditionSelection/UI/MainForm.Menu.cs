@@ -15,6 +15,7 @@ namespace AirConditionSelection.UI
             InitializeComponent();
             InitializeReport();
             InitializeDiagrams();
+            InitializeExcel();
             FillInfoChoices();
             // 7 degC: the leaving water temperature the chillers are rated at.
             textBoxLeavingWater.Text = MyAppConfig.UnitConverter.ToCurrentTemperature(7).ToString();
