@@ -7,25 +7,40 @@ namespace SelectionCode
 {
     /// <summary>
     /// Wired-controller cables (table WiredCtrlCable), one row per cable model of a series.
-    /// The drawings read the result's model without a null check, so an empty table fails the
-    /// load, as the communication cables do.
     /// </summary>
-    public class WiredCableSet : AbsSetData
+    public class WiredCableSet : CableSet<WiredCableData>
     {
-        public WiredCableSet() : base() { }
+        public WiredCableSet() : base("WiredCtrlCable", r => new WiredCableData(r)) { }
+    }
+
+    /// <summary>
+    /// A table of control cables, one row per cable model of a series. The drawings read the
+    /// result's model without a null check, so an empty table fails the load, as the
+    /// communication cables do.
+    /// </summary>
+    public class CableSet<T> : AbsSetData where T : WiredCableData
+    {
+        private string table;
+        private Func<DataRow, T> newData;
+
+        protected CableSet(string table, Func<DataRow, T> newData) : base()
+        {
+            this.table = table;
+            this.newData = newData;
+        }
 
         public override bool GetData(MySQLiteDbHelper db)
         {
             if (!base.GetData(db)) { return false; }
             mylist.Clear();
-            DataSet ds = ak.QuerySQL("select * from [WiredCtrlCable] order by MaxLength asc");
+            DataSet ds = ak.QuerySQL("select * from [" + table + "] order by MaxLength asc");
             if (ds == null || ds.Tables[0].Rows.Count == 0) { return false; }
-            WiredCableData data;
+            T data;
             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
             {
                 try
                 {
-                    data = new WiredCableData(ds.Tables[0].Rows[i]);
+                    data = newData(ds.Tables[0].Rows[i]);
                     // Same key as the communication cables: series + translated model.
                     mylist.Add(data.SeriesID + data.ToString(), data);
                 }
@@ -44,15 +59,15 @@ namespace SelectionCode
         /// longest one of the series is returned, so the caller can show its limit; null only
         /// when the series has no cable.
         /// </summary>
-        public WiredCableData GetSuitableCable(string seriesID, double length)
+        public T GetSuitableCable(string seriesID, double length)
         {
             if (length < 0) length = 0;
-            WiredCableData best = null;
-            WiredCableData longest = null;
-            WiredCableData d;
+            T best = null;
+            T longest = null;
+            T d;
             for (int i = 0; i < mylist.Count; i++)
             {
-                d = (WiredCableData)mylist[i];
+                d = (T)mylist[i];
                 if (d.SeriesID != seriesID) continue;
                 if (longest == null || d.MaxLength > longest.MaxLength) longest = d;
                 if (d.MaxLength >= length && (best == null || d.MaxLength < best.MaxLength)) best = d;
