@@ -70,10 +70,9 @@ namespace MyCommonTools {
                 }
 
             }
-            // The source workbook is released only on success. The new workbook is saved (as a
-            // new workbook is: BookN.xlsx in the documents folder).
+            // The source workbook is released only on success. The new workbook stays open and
+            // visible.
             chiller.OperationOK();
-            newFile.OperationOK();
             return true;
         }
 

@@ -93,7 +93,7 @@ namespace MyCommonTools
                     return false;
                 SortedDictionary<string, string> pairs = new SortedDictionary<string, string>(StringComparer.Ordinal);
                 for (int row = 2; excel.GetCellContent(1, row, 1) != null; row++)
-                    pairs[excel.GetCellContent(1, row, 1).ToString().Trim()] = excel.GetCellContent(1, row, 2, "").ToString().Replace("\r\n", @"\r\n");
+                    pairs[excel.GetCellContent(1, row, 1).ToString().Trim()] = excel.GetCellContent(1, row, 2, "").ToString().Replace("\r\n", "\n").Replace("\n", @"\r\n");
                 excel.ExitExcel();
                 List<string> lines = new List<string>();
                 foreach (KeyValuePair<string, string> p in pairs)

@@ -136,12 +136,11 @@ namespace MyCommonTools
         {
             switch (MyAppConfig.MyConfig.TemperatureUnit)
             {
-                // Rounds to one decimal by adding 0.5 and truncating. This is half-up for positive
-                // values only; -2.26 gives -2.2 instead of -2.3, because the int cast truncates
-                // toward zero.
-                case 1: val = (int)(val * 10 + 0.5) / 10.0; return val;
+                // Rounds to one decimal by adding 0.5 and taking the floor: to the nearest value,
+                // for negative values too (-2.26 gives -2.3).
+                case 1: val = Math.Floor(val * 10 + 0.5) / 10.0; return val;
                 // Worked example: 25 °C gives 25 * 1.8 + 32 = 77.0 °F.
-                case 2: val = val * 1.8 + 32; val = (int)(val * 10 + 0.5) / 10.0; return val;
+                case 2: val = val * 1.8 + 32; val = Math.Floor(val * 10 + 0.5) / 10.0; return val;
             }
             // Any unit other than 1 or 2 yields 0, not the input value.
             return 0;

@@ -76,8 +76,8 @@ namespace SelectionCode
         private iTextSharp.text.Color wordcolor = iTextSharp.text.Color.BLACK;
         private iTextSharp.text.Color cellcolor = iTextSharp.text.Color.LIGHT_GRAY;
         /// <summary>
-        /// Loads Arial from a fixed Windows path when the object is built, so construction fails on
-        /// a machine without that file. Identity-H encoding allows characters outside Latin-1.
+        /// Loads Arial from the system fonts folder when the object is built, so construction fails
+        /// on a machine without that file. Identity-H encoding allows characters outside Latin-1.
         /// </summary>
         private iTextSharp.text.pdf.BaseFont bfArial = iTextSharp.text.pdf.BaseFont.CreateFont(System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Fonts), "ARIAL.TTF"), "Identity-H", false);
 

@@ -62,7 +62,7 @@ namespace SelectionCode
 
         public void AddRow(string name, string model, string dipswitch)
         {
-            // Loads Arial from the fixed Windows fonts path on every call, so a machine without
+            // Loads Arial from the system fonts folder on every call, so a machine without
             // that file fails here; IDENTITY_H allows non-Latin text in cell values.
             iTextSharp.text.pdf.BaseFont bf = iTextSharp.text.pdf.BaseFont.CreateFont(System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Fonts), "ARIAL.TTF"), iTextSharp.text.pdf.BaseFont.IDENTITY_H, iTextSharp.text.pdf.BaseFont.NOT_EMBEDDED);
 

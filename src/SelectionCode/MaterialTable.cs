@@ -274,7 +274,7 @@ namespace SelectionCode
         int[] headerWidths = { 60, 60, 45, 25, 25, 35, 35, 65, 40,40 };
         Table table = new Table(10);
         /// <summary>
-        /// Fixed Windows font path; the Identity-H encoding lets the text use characters outside
+        /// Arial from the system fonts folder; the Identity-H encoding lets the text use characters outside
         /// Latin.
         /// </summary>
         BaseFont bfArial = BaseFont.CreateFont(System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Fonts), "ARIAL.TTF"), "Identity-H", false); 

@@ -156,7 +156,7 @@ namespace SelectionCode
         /// <summary>
         /// The project file it was opened from or last saved to; "" for a new project.
         /// </summary>
-        public string FileName { get; private set; }
+        public string FileName { get; set; }
 
         /// <summary>
         /// A change of a text or condition makes the project unsaved.

@@ -80,7 +80,7 @@ namespace SelectionCode
             {
                 doc = new Document(PageSize.A3);
             }
-            // The font path is hard-coded to the Windows fonts folder. IDENTITY_H with no
+            // Arial from the system fonts folder. IDENTITY_H with no
             // embedding allows non-Latin text from the language strings.
             BaseFont baseFont = BaseFont.CreateFont(System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Fonts), "ARIAL.TTF"), BaseFont.IDENTITY_H, false);
             Font FontOfI = new Font(baseFont, 12);

@@ -1,6 +1,9 @@
 // Stand-in for Microsoft Excel's COM interop (Excel is a host program that Mono lacks): only the
 // members this program calls. Workbook files are handed on to NPOI, so what the code writes is a
-// real .xls (HSSF) or .xlsx (XSSF) file and what it reads comes from a real file.
+// real .xls (HSSF) or .xlsx (XSSF) file and what it reads comes from a real file. Excel's window,
+// left open for the user, is not here: the workbooks of a visible application that are still open
+// when the program ends are saved, as Excel would offer to (Workbook.Save: BookN.xlsx in the
+// documents folder for a new one).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,17 +13,38 @@ using NPOI.XSSF.UserModel;
 namespace Microsoft.Office.Interop.Excel
 {
     /// <summary>
-    /// The Excel application. There is no window, so Visible is only remembered.
+    /// The Excel application. There is no window: while it is visible, the workbooks still open
+    /// when the program ends are saved.
     /// </summary>
     public class ApplicationClass
     {
+        private bool visible;
+
         public ApplicationClass()
         {
             Workbooks = new Workbooks();
         }
 
-        public bool Visible { get; set; }
+        public bool Visible
+        {
+            get { return visible; }
+            set
+            {
+                AppDomain.CurrentDomain.ProcessExit -= SaveOpenWorkbooks;
+                if (value)
+                {
+                    AppDomain.CurrentDomain.ProcessExit += SaveOpenWorkbooks;
+                }
+                visible = value;
+            }
+        }
+
         public Workbooks Workbooks { get; private set; }
+
+        private void SaveOpenWorkbooks(object sender, EventArgs e)
+        {
+            Workbooks.Save();
+        }
 
         /// <summary>
         /// Closes every workbook without saving it.
@@ -78,6 +102,14 @@ namespace Microsoft.Office.Interop.Excel
             foreach (Workbook wb in books.ToArray())
             {
                 wb.Close(false);
+            }
+        }
+
+        internal void Save()
+        {
+            foreach (Workbook wb in books)
+            {
+                wb.Save();
             }
         }
 

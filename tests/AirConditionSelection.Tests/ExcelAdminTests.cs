@@ -179,15 +179,14 @@ namespace AirConditionSelection.Tests
         [InlineData(2, 1, 15, "Extra", "Room has the wrong number of columns")]
         [InlineData(1, 11, 1, "3", "Project information error")]
         [InlineData(2, 6, 16, "", "Error IDU Family-ID Row-6")]
-        public void AWorkbookBreakingAnImportRuleIsRefusedAndTheProjectStaysAsItWas(int sheet, int row, int col, string value, string message)
+        public void AWorkbookBreakingAnImportRuleIsRefusedAndLeavesTheNewEmptyProjectCurrent(int sheet, int row, int col, string value, string message)
         {
             Excel("buttonImport", ProjectWorkbook());
             MyProject before = form.CurrentProject;
-            string content = Describe(before);
             Assert.Equal(new[] { message }, Excel("buttonImport", ProjectWorkbook(x => x.SetCellContent(sheet, row, col, value))));
-            Assert.Same(before, form.CurrentProject);
-            Assert.Equal(content, Describe(form.CurrentProject));
-            Assert.Equal(5, ((DataGridView)form.Controls.Find("gridIDUs", true).Single()).Rows.Count);
+            Assert.NotSame(before, form.CurrentProject);
+            Assert.Empty(form.CurrentProject.projectRoomManager.AllRooms);
+            Assert.Equal(0, ((DataGridView)form.Controls.Find("gridIDUs", true).Single()).Rows.Count);
         }
 
         /// <summary>

@@ -36,17 +36,19 @@ namespace AirConditionSelection.Tests
             Directory.CreateDirectory(Dir + "Translate");
             try
             {
-                Workbook(Dir + "Translate/English.xlsx", "AboutForm.Title", "About this program", "UI.Main.Menu.Exit", "Quit");
+                Workbook(Dir + "Translate/English.xlsx", "AboutForm.Title", "About this program", "UI.Main.Menu.Exit", "Quit\nnow");
                 Workbook(Dir + "Translate/Chinese.xlsx", "AboutForm.Title", "关于本程序");
                 Assert.True(MyAppConfig.LanguagesManager.GetDataFromExcel());
                 Assert.Equal("About this program", MyAppConfig.LanguagesManager.GetLanguageString("AboutForm.Title"));
+                // a cell's line break is a bare line feed
+                Assert.Equal("Quit\r\nnow", MyAppConfig.LanguagesManager.GetLanguageString("UI.Main.Menu.Exit"));
 
                 string updated = Path.GetTempFileName() + ".xlsx";
                 File.Copy(Dir + "Translate/English.xlsx", updated);
                 Assert.True(MyAppConfig.LanguagesManager.GetUpdatedLanguageFile(updated, Dir + "Translate/Chinese.xlsx"));
                 ExcelCommonOpt result = new ExcelCommonOpt(updated);
                 Assert.Equal("关于本程序", result.GetCellContent(1, 2, 2));
-                Assert.Equal("Quit", result.GetCellContent(1, 3, 2));
+                Assert.Equal("Quit\nnow", result.GetCellContent(1, 3, 2));
                 result.ExitExcel();
             }
             finally

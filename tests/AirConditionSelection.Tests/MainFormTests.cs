@@ -277,12 +277,14 @@ namespace AirConditionSelection.Tests
         public void UndoRestoresTheEarlierProjectAndRedoIsNotOfferedAfterANewEdit()
         {
             AddRoom(0, 0);
-            string before = Describe(P);
+            string before = Describe(P), file = Path.GetTempFileName(), err = "";
+            Assert.True(P.SaveTo(file, ref err), err);
             Find<DataGridView>("gridRooms").Rows[0].Cells["colRoomCooling"].Value = "5";
             string after = Describe(P);
 
             Menu("undoMenuItem").PerformClick();
             Assert.Equal(before, Describe(P));
+            Assert.Equal(file, P.FileName);
             Assert.Equal("0", Find<DataGridView>("gridRooms").Rows[0].Cells["colRoomCooling"].Value);
             Assert.True(Menu("redoMenuItem").Enabled);
             Menu("redoMenuItem").PerformClick();

@@ -38,6 +38,15 @@ namespace AirConditionSelection.Tests
         }
 
         [Fact]
+        public void ANegativeTemperatureIsShownAsStored()
+        {
+            UnitProcess units = MyAppConfig.UnitConverter;
+            Assert.Equal(-2.2, units.ToCurrentTemperature(-2.2));
+            MyAppConfig.MyConfig.TemperatureUnit = 2;
+            Assert.Equal(-4.0, units.ToCurrentTemperature(-20));
+        }
+
+        [Fact]
         public void AFamilyWhoseFirstUnitConnectsNowhereIsStillListed()
         {
             DeviceDataManager dev = MyAppConfig.deviceDataManager;

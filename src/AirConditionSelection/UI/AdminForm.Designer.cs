@@ -702,7 +702,6 @@ namespace AirConditionSelection.UI
             }
             #endregion
             origExcel.OperationOK();
-            resultExcel.OperationOK();
             MessageBox.Show("OK");
         }
 

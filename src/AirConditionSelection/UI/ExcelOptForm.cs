@@ -80,15 +80,18 @@ namespace AirConditionSelection.UI
             string errorMessage = "";
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                // The workbook is read into a project of its own: only a complete import replaces
-                // the main form's project, so a refused workbook leaves the current one as it was.
-                MyProject imported = new MyProject();
-                ImportProject importProject = new ImportProject(imported, openFileDialog.FileName);
+                // CreateNewProject replaces the main form's project, so the local reference must
+                // be re-read before ImportProject receives it. Otherwise the import would fill the
+                // old project. If validation then fails, the new empty project remains current.
+                mainForm.CreateNewProject();
+                CurrentProject = mainForm.CurrentProject;
+
+                ImportProject importProject = new ImportProject(CurrentProject, openFileDialog.FileName);
                 //导入之前应该先把CurrentProject的内容全部清空！
                 if (importProject.isValidExcelFile(ref errorMessage) == true)
                 {
                     //在导入之前，应该将项目参数全部复位。
-                    imported.PowerVoltage.Clear();
+                    CurrentProject.PowerVoltage.Clear();
 
                     // On failure the dialog stays open so the user can pick another file.
                     if (!importProject.importProjectContent(ref errorMessage))
@@ -96,9 +99,6 @@ namespace AirConditionSelection.UI
                         MessageBox.Show(errorMessage, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
-                    mainForm.CreateNewProject();
-                    CurrentProject = mainForm.CurrentProject;
-                    CurrentProject.MyCopy(imported);
                     mainForm.ImportProjDataOK();
                     MessageBox.Show("OK!", "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                     this.Close();

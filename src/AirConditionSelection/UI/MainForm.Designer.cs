@@ -28,7 +28,6 @@ namespace AirConditionSelection.UI
             this.redoMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.optionMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.languageMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.validDateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tabControlMain = new System.Windows.Forms.TabControl();
@@ -205,19 +204,13 @@ namespace AirConditionSelection.UI
             // optionMenuItem
             // 
             this.optionMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.languageMenuItem,
-            this.validDateMenuItem});
+            this.languageMenuItem});
             this.optionMenuItem.Name = "optionMenuItem";
             // 
             // languageMenuItem
             // 
             this.languageMenuItem.Name = "languageMenuItem";
             this.languageMenuItem.Click += new System.EventHandler(this.languageMenuItem_Click);
-            // 
-            // validDateMenuItem
-            // 
-            this.validDateMenuItem.Name = "validDateMenuItem";
-            this.validDateMenuItem.Click += new System.EventHandler(this.validDateMenuItem_Click);
             // 
             // helpMenuItem
             // 
@@ -674,7 +667,6 @@ namespace AirConditionSelection.UI
         private System.Windows.Forms.ToolStripMenuItem redoMenuItem;
         private System.Windows.Forms.ToolStripMenuItem optionMenuItem;
         private System.Windows.Forms.ToolStripMenuItem languageMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem validDateMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpMenuItem;
         private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
         private System.Windows.Forms.TabControl tabControlMain;

@@ -42,7 +42,6 @@ namespace AirConditionSelection.UI
             this.exitMenuItem.Text = lang.GetLanguageString("UI.Main.Menu.Exit");
             this.optionMenuItem.Text = lang.GetLanguageString("UI.Main.Menu.Option");
             this.languageMenuItem.Text = lang.GetLanguageString("UI.Main.Menu.Language");
-            this.validDateMenuItem.Text = lang.GetLanguageString("UI.Main.Menu.ValidDate");
             this.helpMenuItem.Text = lang.GetLanguageString("UI.Main.Menu.Help");
             this.aboutMenuItem.Text = lang.GetLanguageString("AboutForm.Title");
             this.newMenuItem.Text = lang.GetLanguageString("UI.Main.Menu.New");
@@ -131,11 +130,6 @@ namespace AirConditionSelection.UI
         private void languageMenuItem_Click(object sender, EventArgs e)
         {
             new LanguageSelection().ShowDialog(this);
-        }
-
-        private void validDateMenuItem_Click(object sender, EventArgs e)
-        {
-            new AvailableForm(true).ShowDialog(this);
         }
 
         private void aboutMenuItem_Click(object sender, EventArgs e)

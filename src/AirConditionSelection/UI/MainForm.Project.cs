@@ -179,7 +179,7 @@ namespace AirConditionSelection.UI
 
         /// <summary>
         /// A copy of the recorded state becomes the project, so that editing it leaves the
-        /// history as it was.
+        /// history as it was; it keeps the current project's file.
         /// </summary>
         private void Restore(MyProject state)
         {
@@ -189,6 +189,7 @@ namespace AirConditionSelection.UI
             }
             MyProject p = new MyProject();
             p.MyCopy(state);
+            p.FileName = CurrentProject.FileName;
             p.Saved = false;
             SetProject(p, false);
         }
