@@ -274,6 +274,18 @@ namespace AirConditionSelection.Tests
         }
 
         [Fact]
+        public void AHeatPumpChoiceMakesTheHeatPumpChillerSeriesSelectable()
+        {
+            Find<ComboBox>("comboBoxFirstSeries").SelectedItem = FirstSeries.Chiller;
+            DataGridView series = Find<DataGridView>("gridChillerSeries");
+            Func<IEnumerable<string>> offered = () => series.Rows.Cast<DataGridViewRow>().Select(r => ((SelectingODUTypeQtyData)r.Tag).Series.SeriesID);
+            Assert.DoesNotContain("Air-cooled.Modular.R410A", offered());
+            Find<CheckedListBox>("checkedListBoxWaterUnitType").SetItemChecked(WaterUnitType.HeatPump - 1, true);
+            Assert.Equal(new[] { WaterUnitType.CoolingOnly, WaterUnitType.HeatPump }, P.WaterUnitType);
+            Assert.Contains("Air-cooled.Modular.R410A", offered());
+        }
+
+        [Fact]
         public void UndoRestoresTheEarlierProjectAndRedoIsNotOfferedAfterANewEdit()
         {
             AddRoom(0, 0);

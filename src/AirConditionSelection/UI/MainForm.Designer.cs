@@ -64,6 +64,11 @@ namespace AirConditionSelection.UI
             this.labelFirstSeries = new System.Windows.Forms.Label();
             this.labelPowerHz = new System.Windows.Forms.Label();
             this.labelCondition = new System.Windows.Forms.Label();
+            this.labelCooledType = new System.Windows.Forms.Label();
+            this.labelWaterUnitType = new System.Windows.Forms.Label();
+            this.labelWaterRefrigerant = new System.Windows.Forms.Label();
+            this.labelWaterVoltage = new System.Windows.Forms.Label();
+            this.labelWaterPowerHz = new System.Windows.Forms.Label();
             this.textBoxProjectName = new System.Windows.Forms.TextBox();
             this.textBoxProjectAddress = new System.Windows.Forms.TextBox();
             this.textBoxClientName = new System.Windows.Forms.TextBox();
@@ -76,6 +81,10 @@ namespace AirConditionSelection.UI
             this.checkedListBoxVoltage = new System.Windows.Forms.CheckedListBox();
             this.checkedListBoxPhase = new System.Windows.Forms.CheckedListBox();
             this.checkedListBoxRefrigerant = new System.Windows.Forms.CheckedListBox();
+            this.checkedListBoxCooledType = new System.Windows.Forms.CheckedListBox();
+            this.checkedListBoxWaterUnitType = new System.Windows.Forms.CheckedListBox();
+            this.checkedListBoxWaterRefrigerant = new System.Windows.Forms.CheckedListBox();
+            this.checkedListBoxWaterVoltage = new System.Windows.Forms.CheckedListBox();
             this.comboBoxRegion = new System.Windows.Forms.ComboBox();
             this.comboBoxCountry = new System.Windows.Forms.ComboBox();
             this.comboBoxCity = new System.Windows.Forms.ComboBox();
@@ -87,6 +96,7 @@ namespace AirConditionSelection.UI
             this.comboBoxFirstSeries = new System.Windows.Forms.ComboBox();
             this.comboBoxPowerHz = new System.Windows.Forms.ComboBox();
             this.comboBoxCondition = new System.Windows.Forms.ComboBox();
+            this.comboBoxWaterPowerHz = new System.Windows.Forms.ComboBox();
             this.flowLayoutPanelRooms = new System.Windows.Forms.FlowLayoutPanel();
             this.buttonAddRoom = new System.Windows.Forms.Button();
             this.buttonDeleteRoom = new System.Windows.Forms.Button();
@@ -264,7 +274,7 @@ namespace AirConditionSelection.UI
             this.tabPageReport.Name = "tabPageReport";
             // 
             // tableLayoutPanelInfo: project and client fields on the left, place, climate and
-            // power on the right; captions in MainForm_Load
+            // power on the right, the chiller options below them; captions in MainForm_Load
             // 
             this.tableLayoutPanelInfo.ColumnCount = 4;
             this.tableLayoutPanelInfo.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 170F));
@@ -317,10 +327,20 @@ namespace AirConditionSelection.UI
             this.tableLayoutPanelInfo.Controls.Add(this.comboBoxPowerHz, 3, 9);
             this.tableLayoutPanelInfo.Controls.Add(this.labelCondition, 2, 10);
             this.tableLayoutPanelInfo.Controls.Add(this.comboBoxCondition, 3, 10);
+            this.tableLayoutPanelInfo.Controls.Add(this.labelWaterVoltage, 2, 11);
+            this.tableLayoutPanelInfo.Controls.Add(this.checkedListBoxWaterVoltage, 3, 11);
+            this.tableLayoutPanelInfo.Controls.Add(this.labelWaterPowerHz, 2, 12);
+            this.tableLayoutPanelInfo.Controls.Add(this.comboBoxWaterPowerHz, 3, 12);
+            this.tableLayoutPanelInfo.Controls.Add(this.labelCooledType, 0, 12);
+            this.tableLayoutPanelInfo.Controls.Add(this.checkedListBoxCooledType, 1, 12);
+            this.tableLayoutPanelInfo.Controls.Add(this.labelWaterUnitType, 0, 13);
+            this.tableLayoutPanelInfo.Controls.Add(this.checkedListBoxWaterUnitType, 1, 13);
+            this.tableLayoutPanelInfo.Controls.Add(this.labelWaterRefrigerant, 0, 14);
+            this.tableLayoutPanelInfo.Controls.Add(this.checkedListBoxWaterRefrigerant, 1, 14);
             this.tableLayoutPanelInfo.AutoSize = true;
             this.tableLayoutPanelInfo.Dock = System.Windows.Forms.DockStyle.Top;
             this.tableLayoutPanelInfo.Name = "tableLayoutPanelInfo";
-            this.tableLayoutPanelInfo.RowCount = 12;
+            this.tableLayoutPanelInfo.RowCount = 15;
             this.labelProjectName.Name = "labelProjectName";
             this.labelProjectAddress.Name = "labelProjectAddress";
             this.labelClientName.Name = "labelClientName";
@@ -344,6 +364,11 @@ namespace AirConditionSelection.UI
             this.labelFirstSeries.Name = "labelFirstSeries";
             this.labelPowerHz.Name = "labelPowerHz";
             this.labelCondition.Name = "labelCondition";
+            this.labelCooledType.Name = "labelCooledType";
+            this.labelWaterUnitType.Name = "labelWaterUnitType";
+            this.labelWaterRefrigerant.Name = "labelWaterRefrigerant";
+            this.labelWaterVoltage.Name = "labelWaterVoltage";
+            this.labelWaterPowerHz.Name = "labelWaterPowerHz";
             // 
             // the text boxes of the project information: typing edits the project, leaving the
             // box records the edit for undo
@@ -375,7 +400,8 @@ namespace AirConditionSelection.UI
                 this.labelClientTel, this.labelClientFax, this.labelClientEmail, this.labelEngineerName, this.labelMemo,
                 this.labelVoltage, this.labelPhase, this.labelRefrigerant, this.labelRegion, this.labelCountry, this.labelCity,
                 this.labelCoolingOutdoorDB, this.labelCoolingOutdoorWB, this.labelHeatingOutdoorDB, this.labelHeatingOutdoorWB,
-                this.labelClimate, this.labelFirstSeries, this.labelPowerHz, this.labelCondition})
+                this.labelClimate, this.labelFirstSeries, this.labelPowerHz, this.labelCondition,
+                this.labelCooledType, this.labelWaterUnitType, this.labelWaterRefrigerant, this.labelWaterVoltage, this.labelWaterPowerHz})
             {
                 label.AutoSize = true;
                 label.Anchor = System.Windows.Forms.AnchorStyles.Left;
@@ -387,8 +413,13 @@ namespace AirConditionSelection.UI
             this.checkedListBoxPhase.Name = "checkedListBoxPhase";
             this.checkedListBoxPhase.Items.AddRange(new object[] { "1", "3" });
             this.checkedListBoxRefrigerant.Name = "checkedListBoxRefrigerant";
+            this.checkedListBoxCooledType.Name = "checkedListBoxCooledType";
+            this.checkedListBoxWaterUnitType.Name = "checkedListBoxWaterUnitType";
+            this.checkedListBoxWaterRefrigerant.Name = "checkedListBoxWaterRefrigerant";
+            this.checkedListBoxWaterVoltage.Name = "checkedListBoxWaterVoltage";
             foreach (System.Windows.Forms.CheckedListBox box in new System.Windows.Forms.CheckedListBox[] {
-                this.checkedListBoxVoltage, this.checkedListBoxPhase, this.checkedListBoxRefrigerant})
+                this.checkedListBoxVoltage, this.checkedListBoxPhase, this.checkedListBoxRefrigerant, this.checkedListBoxCooledType,
+                this.checkedListBoxWaterUnitType, this.checkedListBoxWaterRefrigerant, this.checkedListBoxWaterVoltage})
             {
                 box.CheckOnClick = true;
                 box.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -411,9 +442,11 @@ namespace AirConditionSelection.UI
             this.comboBoxPowerHz.SelectedIndexChanged += new System.EventHandler(this.info_SelectedIndexChanged);
             this.comboBoxCondition.Name = "comboBoxCondition";
             this.comboBoxCondition.SelectedIndexChanged += new System.EventHandler(this.info_SelectedIndexChanged);
+            this.comboBoxWaterPowerHz.Name = "comboBoxWaterPowerHz";
+            this.comboBoxWaterPowerHz.SelectedIndexChanged += new System.EventHandler(this.info_SelectedIndexChanged);
             foreach (System.Windows.Forms.ComboBox box in new System.Windows.Forms.ComboBox[] {
                 this.comboBoxRegion, this.comboBoxCountry, this.comboBoxCity, this.comboBoxClimate,
-                this.comboBoxFirstSeries, this.comboBoxPowerHz, this.comboBoxCondition})
+                this.comboBoxFirstSeries, this.comboBoxPowerHz, this.comboBoxCondition, this.comboBoxWaterPowerHz})
             {
                 box.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
                 box.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -703,6 +736,11 @@ namespace AirConditionSelection.UI
         private System.Windows.Forms.Label labelFirstSeries;
         private System.Windows.Forms.Label labelPowerHz;
         private System.Windows.Forms.Label labelCondition;
+        private System.Windows.Forms.Label labelCooledType;
+        private System.Windows.Forms.Label labelWaterUnitType;
+        private System.Windows.Forms.Label labelWaterRefrigerant;
+        private System.Windows.Forms.Label labelWaterVoltage;
+        private System.Windows.Forms.Label labelWaterPowerHz;
         private System.Windows.Forms.TextBox textBoxProjectName;
         private System.Windows.Forms.TextBox textBoxProjectAddress;
         private System.Windows.Forms.TextBox textBoxClientName;
@@ -715,6 +753,10 @@ namespace AirConditionSelection.UI
         private System.Windows.Forms.CheckedListBox checkedListBoxVoltage;
         private System.Windows.Forms.CheckedListBox checkedListBoxPhase;
         private System.Windows.Forms.CheckedListBox checkedListBoxRefrigerant;
+        private System.Windows.Forms.CheckedListBox checkedListBoxCooledType;
+        private System.Windows.Forms.CheckedListBox checkedListBoxWaterUnitType;
+        private System.Windows.Forms.CheckedListBox checkedListBoxWaterRefrigerant;
+        private System.Windows.Forms.CheckedListBox checkedListBoxWaterVoltage;
         private System.Windows.Forms.ComboBox comboBoxRegion;
         private System.Windows.Forms.ComboBox comboBoxCountry;
         private System.Windows.Forms.ComboBox comboBoxCity;
@@ -726,6 +768,7 @@ namespace AirConditionSelection.UI
         private System.Windows.Forms.ComboBox comboBoxFirstSeries;
         private System.Windows.Forms.ComboBox comboBoxPowerHz;
         private System.Windows.Forms.ComboBox comboBoxCondition;
+        private System.Windows.Forms.ComboBox comboBoxWaterPowerHz;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelRooms;
         private System.Windows.Forms.Button buttonAddRoom;
         private System.Windows.Forms.Button buttonDeleteRoom;

@@ -9,13 +9,14 @@ namespace AirConditionSelection.UI
 {
     /// <summary>
     /// The project information tab: project and client fields, the place with its design
-    /// temperatures, climate, power supply, refrigerant and selection condition.
+    /// temperatures, climate, power supply, refrigerant, selection condition and the chiller
+    /// options.
     /// </summary>
     public partial class MainForm
     {
         /// <summary>
         /// The selection conditions, the regions of the environment data and the voltages,
-        /// frequencies and refrigerants of the outdoor units in the catalogue.
+        /// frequencies and refrigerants of the outdoor units and of the chillers in the catalogue.
         /// </summary>
         private void FillInfoChoices()
         {
@@ -24,6 +25,11 @@ namespace AirConditionSelection.UI
             comboBoxCondition.Items.Add(lang.GetLanguageString("UI.Main.ProjectInfo.Condition.Cooling"));
             comboBoxCondition.Items.Add(lang.GetLanguageString("UI.Main.ProjectInfo.Condition.Heating"));
             comboBoxCondition.Items.Add(lang.GetLanguageString("UI.Main.ProjectInfo.Condition.Both"));
+            // In the order of CooledType and WaterUnitType.
+            checkedListBoxCooledType.Items.Add(lang.GetLanguageString("UI.Main.ProjectInfo.CooledType.Air"));
+            checkedListBoxCooledType.Items.Add(lang.GetLanguageString("UI.Main.ProjectInfo.CooledType.Water"));
+            checkedListBoxWaterUnitType.Items.Add(lang.GetLanguageString("UI.Main.ProjectInfo.WaterUnitType.CoolingOnly"));
+            checkedListBoxWaterUnitType.Items.Add(lang.GetLanguageString("UI.Main.ProjectInfo.WaterUnitType.HeatPump"));
             foreach (RegionData region in MyAppConfig.environmentManager.Regions.GetAllRegions())
             {
                 comboBoxRegion.Items.Add(region);
@@ -37,6 +43,17 @@ namespace AirConditionSelection.UI
                 foreach (string hz in od.PowerHz)
                 {
                     AddNew(comboBoxPowerHz.Items, hz);
+                }
+            }
+            InitialOrderHashTable chillers = MyAppConfig.deviceDataManager.ChillerOutdoorUnits.DataLists;
+            for (int i = 0; i < chillers.Count; i++)
+            {
+                ChillerOutdoorData od = (ChillerOutdoorData)chillers[i];
+                AddNew(checkedListBoxWaterVoltage.Items, od.PowerVol);
+                AddNew(checkedListBoxWaterRefrigerant.Items, od.Refriherant);
+                foreach (string hz in od.PowerHz)
+                {
+                    AddNew(comboBoxWaterPowerHz.Items, hz);
                 }
             }
         }
@@ -85,6 +102,15 @@ namespace AirConditionSelection.UI
             ShowChecks(checkedListBoxVoltage, p.PowerVoltage);
             ShowChecks(checkedListBoxPhase, p.PowerPhase);
             ShowChecks(checkedListBoxRefrigerant, p.Refrigerant);
+            AddNew(comboBoxWaterPowerHz.Items, p.WaterPowerHz);
+            comboBoxWaterPowerHz.SelectedItem = p.WaterPowerHz;
+            ShowChecks(checkedListBoxWaterVoltage, p.WaterPowerVoltage);
+            ShowChecks(checkedListBoxWaterRefrigerant, p.WaterRefrigerant);
+            for (int i = 0; i < 2; i++)
+            {
+                checkedListBoxCooledType.SetItemChecked(i, p.CooledType.Contains(i + 1));
+                checkedListBoxWaterUnitType.SetItemChecked(i, p.WaterUnitType.Contains(i + 1));
+            }
             filling = was;
         }
 
@@ -149,6 +175,7 @@ namespace AirConditionSelection.UI
             p.FirstSeries = Convert.ToString(comboBoxFirstSeries.SelectedItem);
             p.PowerHz = Convert.ToString(comboBoxPowerHz.SelectedItem);
             p.SelectingCondition = comboBoxCondition.SelectedIndex + 1;
+            p.WaterPowerHz = Convert.ToString(comboBoxWaterPowerHz.SelectedItem);
             RecordEdit();
             ShowCatalogueChoices();
         }
@@ -162,16 +189,22 @@ namespace AirConditionSelection.UI
             // The event comes before the check changes: the new state is in e.
             CheckedListBox box = (CheckedListBox)sender;
             List<string> values = new List<string>();
+            List<int> types = new List<int>();
             for (int i = 0; i < box.Items.Count; i++)
             {
                 if (i == e.Index ? e.NewValue == CheckState.Checked : box.GetItemChecked(i))
                 {
                     values.Add(box.Items[i].ToString());
+                    types.Add(i + 1);
                 }
             }
             if (box == checkedListBoxVoltage) CurrentProject.PowerVoltage = values;
             if (box == checkedListBoxPhase) CurrentProject.PowerPhase = values;
             if (box == checkedListBoxRefrigerant) CurrentProject.Refrigerant = values;
+            if (box == checkedListBoxWaterVoltage) CurrentProject.WaterPowerVoltage = values;
+            if (box == checkedListBoxWaterRefrigerant) CurrentProject.WaterRefrigerant = values;
+            if (box == checkedListBoxCooledType) CurrentProject.CooledType = types;
+            if (box == checkedListBoxWaterUnitType) CurrentProject.WaterUnitType = types;
             RecordEdit();
             ShowCatalogueChoices();
         }

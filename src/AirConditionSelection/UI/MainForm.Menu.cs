@@ -76,6 +76,11 @@ namespace AirConditionSelection.UI
             this.labelFirstSeries.Text = lang.GetLanguageString("UI.Main.ProjectInfo.FirstSeries");
             this.labelPowerHz.Text = lang.GetLanguageString("UI.Main.ProjectInfo.PowerHz");
             this.labelCondition.Text = lang.GetLanguageString("UI.Main.ProjectInfo.Condition");
+            this.labelCooledType.Text = lang.GetLanguageString("UI.Main.ProjectInfo.CooledType");
+            this.labelWaterUnitType.Text = lang.GetLanguageString("UI.Main.ProjectInfo.WaterUnitType");
+            this.labelWaterRefrigerant.Text = lang.GetLanguageString("UI.Main.ProjectInfo.WaterRefrigerant");
+            this.labelWaterVoltage.Text = lang.GetLanguageString("UI.Main.ProjectInfo.WaterPowerVoltage");
+            this.labelWaterPowerHz.Text = lang.GetLanguageString("UI.Main.ProjectInfo.WaterPowerHz");
 
             this.buttonAddRoom.Text = lang.GetLanguageString("UI.Main.Room.Add");
             this.buttonDeleteRoom.Text = lang.GetLanguageString("MenuItem.CentralCtrlDraw.Delete");
