@@ -69,8 +69,19 @@ namespace SelectionCode
         public const int PipingMS3iduPipe = 67;
 
 
-        public static class ComType { public const int REFPIPE = 23; public const int PIPING_AHU_VB = PipingAHUvbUnit; public const int PIPING_AHU_VB_DROP = PipingAHUvbHeight; }
-        public enum PIPE_FLAG { MAIN_PIPE = MasterPipe, VALVEBOX_PIPE = PipingVBunit3Pipe, }
+        public static class ComType
+        {
+            public const int REFPIPE = 23;
+            public const int PIPING_AHU_VB = PipingAHUvbUnit;
+            public const int PIPING_AHU_VB_DROP = PipingAHUvbHeight;
+        }
+
+        public enum PIPE_FLAG
+        {
+            MAIN_PIPE = MasterPipe,
+            VALVEBOX_PIPE = PipingVBunit3Pipe
+        }
+
         public bool ItsMe = false;
         public int ComponentsType = 0;
         public string ID = "";

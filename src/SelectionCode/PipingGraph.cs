@@ -250,17 +250,6 @@ namespace SelectionCode
         }
 
         /// <summary>
-        /// A unit newly connected to the system goes to the end of the chain.
-        /// </summary>
-        public void AddNewIDU(ProjectIDUsData idu)
-        {
-            if (idu == null || LocateIDU(IndoorTree, idu) != null)
-                return;
-            AppendIndoor(idu);
-            UpdatePipeDia();
-        }
-
-        /// <summary>
         /// Removes the unit's node; its branch joint goes with it and the other side of that
         /// joint moves up into its place. A unit of a SuperMatch group leaves the group; a group
         /// left with one unit becomes a plain unit again.

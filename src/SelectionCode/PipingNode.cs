@@ -14,8 +14,20 @@ namespace SelectionCode
         public const int OutdoorNode = 3;//室外机
         public const int GatherPipeNode = 4;//集管
         public const int SuperMatchMS3 = 5;//SuperMatch M3
-        public static class NODETYPEDEF { public const int NODETYPETEE = BranchNode; public const int NODETYPENODE = IndoorNode; public const int NODETYPESUBUNIT = OutdoorNode; public const int NODETYPEPIPE = GatherPipeNode; public const int NODETYPESUBTREE = SuperMatchMS3; }
-        public static class NodeStyles { public const int SubNode = IndoorNode; }
+        public static class NODETYPEDEF
+        {
+            public const int NODETYPETEE = BranchNode;
+            public const int NODETYPENODE = IndoorNode;
+            public const int NODETYPESUBUNIT = OutdoorNode;
+            public const int NODETYPEPIPE = GatherPipeNode;
+            public const int NODETYPESUBTREE = SuperMatchMS3;
+        }
+
+        public static class NodeStyles
+        {
+            public const int SubNode = IndoorNode;
+        }
+
         public int NodeID;
 
         public string ID;//对应于该结点类型的ID，分歧管对应其类型BranchType，室内机对应其型号ModelID，室外机对应其型号ModelID

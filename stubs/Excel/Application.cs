@@ -59,11 +59,6 @@ namespace Microsoft.Office.Interop.Excel
     {
         private List<Workbook> books = new List<Workbook>();
 
-        public int Count
-        {
-            get { return books.Count; }
-        }
-
         /// <summary>
         /// A new workbook (.xlsx) with three empty sheets and no file yet.
         /// </summary>
@@ -142,14 +137,6 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         public Sheets Sheets { get; private set; }
-
-        /// <summary>
-        /// The file path, or "" for a new workbook that was never saved.
-        /// </summary>
-        public string FullName
-        {
-            get { return path ?? ""; }
-        }
 
         /// <summary>
         /// Like Excel, a new workbook that has no file yet is saved as BookN.xlsx in the user's

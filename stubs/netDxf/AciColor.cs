@@ -53,11 +53,6 @@ namespace netDxf
             get { return new AciColor(256); }
         }
 
-        public static AciColor ByBlock
-        {
-            get { return new AciColor(0); }
-        }
-
         public static AciColor Default
         {
             get { return new AciColor(7); }
@@ -89,22 +84,6 @@ namespace netDxf
         public bool IsByBlock
         {
             get { return this.index == 0; }
-        }
-
-        /// <summary>
-        /// The colour as RGB: the kept true colour, else the palette colour of the index
-        /// (ByLayer and ByBlock give white).
-        /// </summary>
-        public Color ToColor()
-        {
-            int rgb = this.trueColor >= 0 ? this.trueColor : Palette[this.index > 255 || this.index < 1 ? 7 : this.index];
-            return Color.FromArgb((rgb >> 16) & 0xFF, (rgb >> 8) & 0xFF, rgb & 0xFF);
-        }
-
-        internal static AciColor FromTrueColor(int rgb)
-        {
-            rgb &= 0xFFFFFF;
-            return new AciColor(NearestIndex((rgb >> 16) & 0xFF, (rgb >> 8) & 0xFF, rgb & 0xFF), rgb);
         }
 
         public override string ToString()

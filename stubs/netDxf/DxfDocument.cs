@@ -110,19 +110,9 @@ namespace netDxf
             get { return this.Of<Circle>(); }
         }
 
-        public ReadOnlyCollection<Ellipse> Ellipses
-        {
-            get { return this.Of<Ellipse>(); }
-        }
-
         public ReadOnlyCollection<MText> MTexts
         {
             get { return this.Of<MText>(); }
-        }
-
-        public ReadOnlyCollection<Image> Images
-        {
-            get { return this.Of<Image>(); }
         }
 
         public ReadOnlyCollection<Insert> Inserts
@@ -143,11 +133,6 @@ namespace netDxf
         public ReadOnlyCollection<Spline> Splines
         {
             get { return this.Of<Spline>(); }
-        }
-
-        public ReadOnlyCollection<AttributeDefinition> AttributeDefinitions
-        {
-            get { return this.Of<AttributeDefinition>(); }
         }
 
         /// <summary>
@@ -217,16 +202,6 @@ namespace netDxf
             return true;
         }
 
-        /// <summary>
-        /// Removes a model space entity.
-        /// </summary>
-        /// <returns>False when the entity is not in model space.</returns>
-        public bool RemoveEntity(EntityObject entity)
-        {
-            if (entity == null || !this.entities.Contains(entity)) return false;
-            return this.RemoveEntity(entity, false);
-        }
-
         /// <param name="entity">The entity.</param>
         /// <param name="isBlockEntity">True for an entity of a block definition.</param>
         internal bool RemoveEntity(EntityObject entity, bool isBlockEntity)
@@ -278,36 +253,16 @@ namespace netDxf
         }
 
         /// <summary>
-        /// Writes the document as an ASCII DXF file to a stream.
-        /// </summary>
-        public void Save(Stream stream)
-        {
-            if (stream == null) throw new ArgumentNullException("stream");
-            byte[] data = DxfWriter.Write(this);
-            stream.Write(data, 0, data.Length);
-        }
-
-        /// <summary>
         /// Reads an ASCII DXF file (AutoCAD 2000 or later; R12 files without handles read too):
         /// line types, layers, text styles, blocks and the model space entities LINE, ARC, CIRCLE,
-        /// ELLIPSE, MTEXT, LWPOLYLINE, flat POLYLINE, SOLID, SPLINE and INSERT (with the same kinds
-        /// inside blocks). Other entities (TEXT, HATCH, DIMENSION, MLINE, IMAGE, 3D polylines and
+        /// MTEXT, LWPOLYLINE, flat POLYLINE, SOLID, SPLINE and INSERT (with the same kinds inside
+        /// blocks). Other entities (TEXT, HATCH, DIMENSION, MLINE, IMAGE, ELLIPSE, 3D polylines and
         /// meshes, ...) and paper space are skipped.
         /// </summary>
         public static DxfDocument Load(string file)
         {
             if (string.IsNullOrEmpty(file)) throw new ArgumentNullException("file");
             return DxfReader.Read(File.ReadAllBytes(file));
-        }
-
-        public static DxfDocument Load(Stream stream)
-        {
-            if (stream == null) throw new ArgumentNullException("stream");
-            using (MemoryStream copy = new MemoryStream())
-            {
-                stream.CopyTo(copy);
-                return DxfReader.Read(copy.ToArray());
-            }
         }
 
         private ReadOnlyCollection<T> Of<T>() where T : EntityObject

@@ -64,7 +64,6 @@ namespace netDxf
         public const string Image = "IMAGE";
         public const string Insert = "INSERT";
         public const string LightWeightPolyline = "LWPOLYLINE";
-        public const string Polyline = "POLYLINE";
         public const string Solid = "SOLID";
         public const string Spline = "SPLINE";
         public const string Dimension = "DIMENSION";
@@ -75,7 +74,6 @@ namespace netDxf
         public const string TextStyle = "STYLE";
         public const string DimensionStyle = "DIMSTYLE";
         public const string ApplicationRegistry = "APPID";
-        public const string BlockRecord = "BLOCK_RECORD";
         public const string Block = "BLOCK";
         public const string ImageDef = "IMAGEDEF";
     }

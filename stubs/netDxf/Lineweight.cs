@@ -28,11 +28,6 @@ namespace netDxf
             get { return new Lineweight(-1); }
         }
 
-        public static Lineweight ByBlock
-        {
-            get { return new Lineweight(-2); }
-        }
-
         public static Lineweight Default
         {
             get { return new Lineweight(-3); }

@@ -9,12 +9,6 @@ namespace netDxf
     /// </summary>
     public class XDataRecord
     {
-        public XDataRecord(int code, object value)
-        {
-            this.Code = code;
-            this.Value = value;
-        }
-
         public int Code { get; set; }
 
         public object Value { get; set; }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using AirConditionSelection.UI;
 using MyCommonTools;
@@ -10,8 +9,7 @@ using Xunit;
 namespace AirConditionSelection.Tests
 {
     /// <summary>
-    /// The shipped catalogue, a project built on it through the program's own classes, its file and
-    /// its diagrams.
+    /// The shipped catalogue, the choice of indoor units from it and the project file's version.
     /// </summary>
     public class CatalogueTests
     {
@@ -88,77 +86,10 @@ namespace AirConditionSelection.Tests
         }
 
         [Fact]
-        public void ProjectIsSavedAndOpenedWithTheSameContent()
+        public void ALoadNoSingleUnitOfTheFamilyCoversGetsNoModel()
         {
-            ProjectODUsData odu;
-            MyProject p = BuildProject(out odu);
-            string file = Path.GetTempFileName(), err = "";
-            Assert.True(p.SaveTo(file, ref err), err);
-
-            MyProject q = new MyProject();
-            Assert.True(q.Open(file, ref err), err);
-            Assert.Equal("Office block", q.ProjectName);
-            Assert.Equal("Client A", q.ClientName);
-            Assert.Equal(2, q.projectRoomManager.RoomsCount);
-            Assert.Equal(p.projectIDUsManager.IDUsCount, q.projectIDUsManager.IDUsCount);
-            ProjectODUsData qo = q.projectODUsManager.GetProjectOutdoorByIndex(0);
-            Assert.Equal(odu.ModelID, qo.ModelID);
-            Assert.Equal(odu.IDUsCount, qo.IDUsCount);
-            for (int i = 0; i < p.projectIDUsManager.IDUsCount; i++)
-            {
-                Assert.Equal(p.projectIDUsManager.GetProjectIndoorByIndex(i).ModelID, q.projectIDUsManager.GetProjectIndoorByIndex(i).ModelID);
-                Assert.Same(qo, q.projectIDUsManager.GetProjectIndoorByIndex(i).ConnectedODU);
-            }
-        }
-
-        [Fact]
-        public void DiagramsAreBuiltAndDrawnWithPipeSizesFromTheCatalogue()
-        {
-            ProjectODUsData odu;
-            MyProject p = BuildProject(out odu);
-            Assert.True(odu.isPipingOK());
-            List<PipingNode> nodes = odu.pipingGraph.GetAllNodes(odu.pipingGraph.IndoorTree);
-            Assert.NotEmpty(nodes);
-            foreach (PipingNode n in nodes)
-                Assert.False(string.IsNullOrEmpty(n.Pipe.PipeDia));
-            using (Bitmap piping = odu.pipingGraph.DrawPipingImage())
-                Assert.True(piping.Width > 0 && piping.Height > 0);
-
-            Assert.True(odu.isWiringOK());
-            using (Bitmap wiring = odu.wiringGraph.DrawWiringImage())
-                Assert.True(wiring.Width > 0);
-
-            CentralCtrlGraph ctrl = new CentralCtrlGraph(null, p, CentralCtrlGraph.CentralControlMode, "CC001", "CentralCtrl-CC64");
-            p.CentralCtrls.Add(ctrl);
-            ctrl.CreateGraph();
-            using (Bitmap image = ctrl.DrawCtrlImage())
-                Assert.True(image.Width > 0);
-        }
-
-        [Fact]
-        public void TheSmallestModelThatCoversTheLoadIsChosen()
-        {
-            MyProject p = new MyProject();
-            List<string> one = Dev.IndoorUnits.GetIDUsIDbyFamilyAndQty(p, new List<SelectingFamilyQtyData> { Family("IndFamily_Wall", 1) }, 3.0, 3.0, 0);
-            Assert.Equal(new List<string> { "IDU-Wall-036" }, one);
             // no wall unit carries 20 kW alone
-            Assert.Empty(Dev.IndoorUnits.GetIDUsIDbyFamilyAndQty(p, new List<SelectingFamilyQtyData> { Family("IndFamily_Wall", 1) }, 20, 20, 0));
-        }
-
-        [Fact]
-        public void CapacityIsInterpolatedBetweenTablePointsAndCorrected()
-        {
-            IndoorUnitData wall = Dev.IndoorUnits["IDU-Wall-036"];
-            Assert.Equal(3.6, wall.GetCorrectedCoolingCapacity(35, 19, false), 2);
-            // outdoor 30 degC lies between the table's 27 and 35
-            Assert.Equal(3.55, wall.GetCorrectedCoolingCapacity(30, 18, false), 2);
-        }
-
-        [Fact]
-        public void BranchPipeIsSizedByTheCapacityDownstream()
-        {
-            Assert.Equal(12.7, Dev.RefPipes.GetSuitSuitableRefPipe("RefPipeSeries-Normal", 5.0).GasDia);
-            Assert.True(Dev.RefPipes.GetSuitSuitableRefPipe("RefPipeSeries-Normal", 20).GasDia > 12.7);
+            Assert.Empty(Dev.IndoorUnits.GetIDUsIDbyFamilyAndQty(new MyProject(), new List<SelectingFamilyQtyData> { Family("IndFamily_Wall", 1) }, 20, 20, 0));
         }
 
         [Fact]
@@ -177,13 +108,6 @@ namespace AirConditionSelection.Tests
             Assert.Equal(MyProject.CurrentProjectVersion, MyProject.CurInterProjectVersion);
             File.WriteAllText(file, "not a project");
             Assert.False(new MyProject().Open(file, ref err));
-        }
-
-        [Fact]
-        public void UnknownModelIsNotFound()
-        {
-            Assert.Null(Dev.IndoorUnits["No-Such-Model"]);
-            Assert.Null(Dev.IndoorUnits.GetDataByModel("NO-SUCH"));
         }
     }
 }

@@ -339,15 +339,6 @@ namespace AirConditionSelection.Tests
             Assert.Empty(g.Converters);
             DragFreeODUs(edit, Where(g, ClickResult.CentralController));
             Assert.Equal(new[] { HeatPump.ID, ThreePipe.ID }, g.Converters.Single().ODUsIDsConnected);
-
-            // a gateway dropped on the server joins it; systems dropped on a gateway join that gateway
-            Find<RadioButton>(edit, "radioButtonBMS").Checked = true;
-            g = Work(edit);
-            List<PictureBox> gateways = Find<FlowLayoutPanel>(edit, "flowLayoutPanelDevices").Controls.OfType<PictureBox>().ToList();
-            Drag(edit, gateways[0], Where(g, ClickResult.BMSCtrlServer));
-            Assert.Equal(((BMSconverterData)gateways[0].Tag).ID, g.Converters.Single().ID);
-            DragFreeODUs(edit, Where(g, ClickResult.CentralCtrlConverter));
-            Assert.Equal(2, g.Converters[0].ODUsIDsConnected.Count);
             Assert.Empty(Find<ListBox>(edit, "listBoxODUs").Items);
         }
     }

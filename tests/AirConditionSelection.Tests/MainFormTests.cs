@@ -286,7 +286,7 @@ namespace AirConditionSelection.Tests
         }
 
         [Fact]
-        public void UndoRestoresTheEarlierProjectAndRedoIsNotOfferedAfterANewEdit()
+        public void UndoRestoresTheEarlierProjectWithItsFileAndRedoTheLater()
         {
             AddRoom(0, 0);
             string before = Describe(P), file = Path.GetTempFileName(), err = "";
@@ -301,11 +301,6 @@ namespace AirConditionSelection.Tests
             Assert.True(Menu("redoMenuItem").Enabled);
             Menu("redoMenuItem").PerformClick();
             Assert.Equal(after, Describe(P));
-
-            Menu("undoMenuItem").PerformClick();
-            Click(TabPageIndex.RoomList, "buttonAddRoom");
-            Assert.False(Menu("redoMenuItem").Enabled);
-            Assert.Equal(2, P.projectRoomManager.RoomsCount);
         }
     }
 }

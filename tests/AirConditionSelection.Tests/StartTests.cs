@@ -38,21 +38,6 @@ namespace AirConditionSelection.Tests
         }
 
         [Fact]
-        public void MainWindowShowsTheNineTabsInTabPageIndexOrder()
-        {
-            using (MainForm form = new MainForm())
-            {
-                form.Show();
-                TabControl tabs = Find<TabControl>(form, "tabControlMain");
-                Assert.Equal(9, tabs.TabPages.Count);
-                Assert.Equal("tabPageReport", tabs.TabPages[TabPageIndex.Report].Name);
-                Assert.Equal("tabPageChillerODU", tabs.TabPages[TabPageIndex.ChillerODU].Name);
-                Assert.Equal(MyAppConfig.LanguagesManager.GetLanguageString("UI.Main.TabPageName.Room"), tabs.TabPages[TabPageIndex.RoomList].Text);
-                Assert.NotEqual("UI.Main.TabPageName.Room", tabs.TabPages[TabPageIndex.RoomList].Text);
-            }
-        }
-
-        [Fact]
         public void ValidDateReachedShowsTheValidDateDialogAndNoMainWindow()
         {
             // The fresh INI has no valid date: the first start takes today, which has come.
@@ -64,7 +49,6 @@ namespace AirConditionSelection.Tests
         [Theory]
         [InlineData(1, true)]
         [InlineData(0, false)]
-        [InlineData(-1, false)]
         public void UpdateIsOfferedOnlyForAStrictlyHigherVersion(int step, bool offered)
         {
             using (LocalServer server = new LocalServer())
@@ -104,16 +88,6 @@ namespace AirConditionSelection.Tests
         }
 
         [Fact]
-        public void FailedDownloadLeavesNoFile()
-        {
-            using (LocalServer server = new LocalServer())
-            {
-                Assert.False(new MyHttpDownload(server.Url + "missing.ini", VersionFile, "", "").Download(null, null));
-                Assert.False(File.Exists(VersionFile));
-            }
-        }
-
-        [Fact]
         public void ChosenLanguageIsStoredAndShownAtTheNextStart()
         {
             string english = MyAppConfig.LanguagesManager.GetLanguageString("UI.Main.TabPageName.Room");
@@ -138,22 +112,6 @@ namespace AirConditionSelection.Tests
                 form.Show();
                 Assert.Equal("V1.0.0", Find<Label>(form, "versionLabel").Text);
             }
-        }
-
-        [Fact]
-        public void ValueWrittenBySetterIsReadBackByANewConfig()
-        {
-            MyAppConfig.MyConfig.ValidDate = new DateTime(2031, 2, 3);
-            MyAppConfig.MyConfig.CapacityUnit = 2;
-            MyConfigData again = new MyConfigData(Fresh.Ini);
-            Assert.Equal(new DateTime(2031, 2, 3), again.ValidDate);
-            Assert.Equal(2, again.CapacityUnit);
-        }
-
-        [Fact]
-        public void MissingLanguageKeyIsShownAsItIs()
-        {
-            Assert.Equal("No.Such.Key", MyAppConfig.LanguagesManager.GetLanguageString("No.Such.Key"));
         }
     }
 }

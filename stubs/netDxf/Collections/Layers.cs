@@ -35,25 +35,6 @@ namespace netDxf.Collections
             this.document.LineTypes.References[layer.LineType.Name].Add(layer);
             return layer;
         }
-
-        /// <summary>
-        /// Removes a layer that is neither reserved (layer 0) nor used.
-        /// </summary>
-        public override bool Remove(string name)
-        {
-            Layer layer = this[name];
-            if (layer == null || layer.IsReserved) return false;
-            if (this.references[layer.Name].Count != 0) return false;
-
-            this.document.LineTypes.References[layer.LineType.Name].Remove(layer);
-            this.references.Remove(layer.Name);
-            return this.list.Remove(layer.Name);
-        }
-
-        public override bool Remove(Layer layer)
-        {
-            return layer != null && this.Remove(layer.Name);
-        }
     }
 
     /// <summary>
@@ -78,23 +59,6 @@ namespace netDxf.Collections
             this.references.Add(lineType.Name, new List<DxfObject>());
             return lineType;
         }
-
-        /// <summary>
-        /// Removes a line type that is neither reserved (ByLayer, ByBlock, Continuous) nor used.
-        /// </summary>
-        public override bool Remove(string name)
-        {
-            LineType lineType = this[name];
-            if (lineType == null || lineType.IsReserved) return false;
-            if (this.references[lineType.Name].Count != 0) return false;
-            this.references.Remove(lineType.Name);
-            return this.list.Remove(lineType.Name);
-        }
-
-        public override bool Remove(LineType lineType)
-        {
-            return lineType != null && this.Remove(lineType.Name);
-        }
     }
 
     /// <summary>
@@ -118,23 +82,6 @@ namespace netDxf.Collections
             this.list.Add(style.Name, style);
             this.references.Add(style.Name, new List<DxfObject>());
             return style;
-        }
-
-        /// <summary>
-        /// Removes a text style that is neither reserved (Standard) nor used.
-        /// </summary>
-        public override bool Remove(string name)
-        {
-            TextStyle style = this[name];
-            if (style == null || style.IsReserved) return false;
-            if (this.references[style.Name].Count != 0) return false;
-            this.references.Remove(style.Name);
-            return this.list.Remove(style.Name);
-        }
-
-        public override bool Remove(TextStyle style)
-        {
-            return style != null && this.Remove(style.Name);
         }
     }
 }

@@ -45,21 +45,6 @@ namespace netDxf.Collections
             }
         }
 
-        public int Count
-        {
-            get { return this.list.Count; }
-        }
-
-        public ICollection<T> Items
-        {
-            get { return this.list.Values; }
-        }
-
-        public ICollection<string> Names
-        {
-            get { return this.list.Keys; }
-        }
-
         /// <summary>
         /// For each entry name, the objects that use that entry.
         /// </summary>
@@ -68,19 +53,26 @@ namespace netDxf.Collections
             get { return this.references; }
         }
 
-        public bool Contains(string name)
-        {
-            return name != null && this.list.ContainsKey(name);
-        }
-
         /// <summary>
         /// Adds an entry; an entry of the same name already there is returned instead.
         /// </summary>
         public abstract T Add(T item);
 
-        public abstract bool Remove(string name);
+        /// <summary>
+        /// Removes an entry that is neither reserved nor used.
+        /// </summary>
+        public virtual bool Remove(string name)
+        {
+            T item = this[name];
+            if (item == null || item.IsReserved || this.references[item.Name].Count != 0) return false;
+            this.references.Remove(item.Name);
+            return this.list.Remove(item.Name);
+        }
 
-        public abstract bool Remove(T item);
+        public virtual bool Remove(T item)
+        {
+            return item != null && this.Remove(item.Name);
+        }
 
         public IEnumerator<T> GetEnumerator()
         {

@@ -8,16 +8,6 @@ namespace netDxf.Entities
     /// </summary>
     public class Arc : EntityObject
     {
-        public Arc()
-            : this(Vector3.Zero, 1.0, 0.0, 180.0)
-        {
-        }
-
-        public Arc(Vector2 center, double radius, double startAngle, double endAngle)
-            : this(new Vector3(center.X, center.Y, 0.0), radius, startAngle, endAngle)
-        {
-        }
-
         public Arc(Vector3 center, double radius, double startAngle, double endAngle)
             : base(EntityType.Arc, DxfObjectCode.Arc)
         {
@@ -50,16 +40,6 @@ namespace netDxf.Entities
     /// </summary>
     public class Circle : EntityObject
     {
-        public Circle()
-            : this(Vector3.Zero, 1.0)
-        {
-        }
-
-        public Circle(Vector2 center, double radius)
-            : this(new Vector3(center.X, center.Y, 0.0), radius)
-        {
-        }
-
         public Circle(Vector3 center, double radius)
             : base(EntityType.Circle, DxfObjectCode.Circle)
         {

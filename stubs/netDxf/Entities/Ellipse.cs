@@ -14,19 +14,6 @@ namespace netDxf.Entities
     /// </summary>
     public class Ellipse : EntityObject
     {
-        public Ellipse()
-            : this(Vector3.Zero, 1.0, 0.5)
-        {
-        }
-
-        /// <param name="center">Centre.</param>
-        /// <param name="majorAxis">Full length (not half) of the axis along the X axis.</param>
-        /// <param name="minorAxis">Full length of the axis along the Y axis.</param>
-        public Ellipse(Vector3 center, double majorAxis, double minorAxis)
-            : this(center, majorAxis, minorAxis, 0.0, 360.0)
-        {
-        }
-
         /// <param name="center">Centre.</param>
         /// <param name="majorAxis">Full length (not half) of the axis along the X axis.</param>
         /// <param name="minorAxis">Full length of the axis along the Y axis.</param>

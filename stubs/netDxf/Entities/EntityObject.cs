@@ -34,11 +34,6 @@ namespace netDxf.Entities
             this.xData = new Dictionary<string, XData>();
         }
 
-        public EntityType Type
-        {
-            get { return this.type; }
-        }
-
         public AciColor Color
         {
             get { return this.color; }

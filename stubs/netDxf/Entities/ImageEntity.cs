@@ -13,11 +13,6 @@ namespace netDxf.Entities
     {
         private ImageDef definition;
 
-        public Image(ImageDef imageDef, Vector2 position)
-            : this(imageDef, new Vector3(position.X, position.Y, 0.0))
-        {
-        }
-
         /// <param name="imageDef">The picture.</param>
         /// <param name="position">Lower-left corner.</param>
         public Image(ImageDef imageDef, Vector3 position)

@@ -30,11 +30,6 @@ namespace netDxf.Entities
     {
         private TextStyle style;
 
-        public MText()
-            : this(string.Empty, Vector3.Zero, 1.0, 0.0)
-        {
-        }
-
         /// <param name="text">The text.</param>
         /// <param name="position">Position of the attachment point.</param>
         /// <param name="height">Height of the capital letters.</param>

@@ -9,18 +9,8 @@ namespace netDxf.Entities
     /// </summary>
     public class PolylineVertex
     {
-        public PolylineVertex()
-            : this(Vector2.Zero, 0.0)
-        {
-        }
-
         public PolylineVertex(double x, double y)
             : this(new Vector2(x, y), 0.0)
-        {
-        }
-
-        public PolylineVertex(Vector2 location)
-            : this(location, 0.0)
         {
         }
 

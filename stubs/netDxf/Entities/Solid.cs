@@ -10,11 +10,6 @@ namespace netDxf.Entities
     /// </summary>
     public class Solid : EntityObject
     {
-        public Solid()
-            : this(Vector3.Zero, Vector3.Zero, Vector3.Zero, Vector3.Zero)
-        {
-        }
-
         public Solid(Vector3 firstVertex, Vector3 secondVertex, Vector3 thirdVertex, Vector3 fourthVertex)
             : base(EntityType.Solid, DxfObjectCode.Solid)
         {

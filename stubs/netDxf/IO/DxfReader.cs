@@ -443,9 +443,6 @@ namespace netDxf
                 case "CIRCLE":
                     entity = new Circle(record.Point(10, Vector3.Zero), record.Double(40, 0.0)) { Thickness = record.Double(39, 0.0) };
                     break;
-                case "ELLIPSE":
-                    entity = ReadEllipse(record);
-                    break;
                 case "MTEXT":
                     entity = this.ReadMText(record);
                     break;
@@ -481,41 +478,6 @@ namespace netDxf
             entity.LineTypeScale = scale > 0 ? scale : 1.0;
             entity.Normal = record.Point(210, Vector3.UnitZ);
             return entity;
-        }
-
-        private static Ellipse ReadEllipse(Record record)
-        {
-            Vector3 center = record.Point(10, Vector3.Zero);
-            Vector3 axis = record.Point(11, new Vector3(1, 0, 0));
-            double ratio = record.Double(40, 1.0);
-            double start = record.Double(41, 0.0);
-            double end = record.Double(42, 2 * Math.PI);
-
-            double a = Math.Sqrt(axis.X * axis.X + axis.Y * axis.Y + axis.Z * axis.Z);
-            double b = a * ratio;
-            Ellipse ellipse = new Ellipse(center, 2 * a, 2 * b)
-            {
-                Rotation = Math.Atan2(axis.Y, axis.X) * 180.0 / Math.PI
-            };
-            double sweep = Math.Abs(end - start);
-            if (sweep < 1e-9 || Math.Abs(sweep - 2 * Math.PI) < 1e-9)
-            {
-                ellipse.StartAngle = 0.0;
-                ellipse.EndAngle = 360.0;
-            }
-            else
-            {
-                ellipse.StartAngle = PolarAngle(start, a, b);
-                ellipse.EndAngle = PolarAngle(end, a, b);
-            }
-            return ellipse;
-        }
-
-        // The polar angle, in degrees from the major axis, of the point at parameter t.
-        private static double PolarAngle(double t, double a, double b)
-        {
-            double angle = Math.Atan2(b * Math.Sin(t), a * Math.Cos(t)) * 180.0 / Math.PI;
-            return angle < 0 ? angle + 360.0 : angle;
         }
 
         private MText ReadMText(Record record)

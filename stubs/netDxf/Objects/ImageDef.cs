@@ -29,11 +29,6 @@ namespace netDxf.Objects
         private readonly float verticalResolution;
         private readonly ResolutionUnits resolutionUnits;
 
-        public ImageDef(string fileName)
-            : this(fileName, ResolutionUnits.NoUnits)
-        {
-        }
-
         /// <param name="fileName">Picture file (any kind System.Drawing reads).</param>
         /// <param name="units">Units of the resolution; with Centimeters or Inches a pixel's
         /// default size is given in those units from the file's dots per inch.</param>

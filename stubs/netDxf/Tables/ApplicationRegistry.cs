@@ -14,10 +14,5 @@ namespace netDxf.Tables
         {
             this.IsReserved = string.Equals(name, "ACAD", StringComparison.OrdinalIgnoreCase);
         }
-
-        public static ApplicationRegistry Default
-        {
-            get { return new ApplicationRegistry("ACAD"); }
-        }
     }
 }
