@@ -4,29 +4,12 @@ using System.Drawing;
 namespace SelectionCode
 {
     /// <summary>
-    /// Two straight parallel tubes running down: pipe[0] joins p1 to p3 and pipe[1] joins p2 to
-    /// p4; the diameter and length label sits beside them.
+    /// Two straight parallel tubes running down, placed as RefPipeHorizontal places its two:
+    /// pipe[0] joins p1 to p3 and pipe[1] joins p2 to p4; the diameter and length label sits
+    /// beside them.
     /// </summary>
-    public class RefPipeVertical : RefrigerantPipe
+    public class RefPipeVertical : RefPipeHorizontal
     {
-        public RefPipeVertical() : base()
-        {
-            this.pipe.AddLine(0, 0, 0, 0, NormalPen, SelectedPen);
-            this.pipe.AddLine(0, 0, 0, 0, NormalPen, SelectedPen);
-        }
-
-        public override void SetLocation(Point p1, Point p2, Point p3, Point p4)
-        {
-            this.p1 = p1;
-            this.p2 = p2;
-            this.p3 = p3;
-            this.p4 = p4;
-            if (pipe.GetLinesCount() != 2)
-                return;
-            pipe[0].SetLocation(p1, p3);
-            pipe[1].SetLocation(p2, p4);
-        }
-
         public override void DrawMe(Graphics g)
         {
             Font font = new Font("Arial", (float)(9 * Scale), FontStyle.Bold);
@@ -36,11 +19,6 @@ namespace SelectionCode
             pipe.SetStrXY(x, Math.Min(p1.Y, p2.Y), x, Math.Max(p3.Y, p4.Y), g);
             pipe.SetBrushAndFont(font, Color.Black, Color.DarkRed);
             pipe.DrawMe(g);
-        }
-
-        public override void DrawMeDXF(MyCommonTools.MyDXF dxf)
-        {
-            pipe.DrawMeDXF(dxf);
         }
 
         /// <summary>
