@@ -148,9 +148,8 @@ namespace SelectionCode
                     aMD = new ChillerTypeStatisticData();
                     aMD.ODUseriesID = chillerODU.SeriesID;
                     aMD.Models = new List<string>();
-                    // The first model of a new series is not put in aa, so the same model
-                    // appearing again under that series is added to Models a second time.
                     aMD.Models.Add(oduModel);
+                    aa.Add(oduModel);
                     result.Add(aMD);
                     cc.Add(chillerODU.SeriesID);
                 }

@@ -293,16 +293,19 @@ namespace SelectionCode
             return ret;
         }
 
-        // Capacities at the project's outdoor design temperatures and the configured indoor
-        // ones, which the import also gives a room that has no temperatures of its own.
+        // Capacities at the project's outdoor design temperatures and the indoor ones a new room
+        // of the project takes: its city's when the city is found, else the configured ones (as
+        // in the import, which has no city).
         private static double CoolingOf(IndoorUnitData u, MyProject project)
         {
-            return u.GetCorrectedCoolingCapacity(project.CoolingOutdoorDB, MyAppConfig.MyConfig.CoolingIndoorWB, project.isT3);
+            CityData city = MyAppConfig.environmentManager.Cities[project.CityID];
+            return u.GetCorrectedCoolingCapacity(project.CoolingOutdoorDB, city != null ? city.CoolingIndoorWB : MyAppConfig.MyConfig.CoolingIndoorWB, project.isT3);
         }
 
         private static double HeatingOf(IndoorUnitData u, MyProject project)
         {
-            return u.GetCorrectedHeatingCapacity(project.HeatingOutdoorWB, MyAppConfig.MyConfig.HeatingIndoorDB);
+            CityData city = MyAppConfig.environmentManager.Cities[project.CityID];
+            return u.GetCorrectedHeatingCapacity(project.HeatingOutdoorWB, city != null ? city.HeatingIndoorDB : MyAppConfig.MyConfig.HeatingIndoorDB);
         }
 
         private static int QtyToCover(IndoorUnitData u, MyProject project, double needC, double needH)

@@ -624,6 +624,8 @@ namespace SelectionCode
                 {
                     continue;
                 }
+                // The units' cables are set while the diagram is drawn; the bitmap is discarded.
+                wiring.DrawWiringImage().Dispose();
                 foreach (DeviceStaticData d in wiring.StatisticWiredController())
                 {
                     AddMaterial(list, MaterialCategory.WiredCtrl, d.Model, d.Qty, DeviceUnit, odu.Name, WiredCtrlPicture(d.Model));
@@ -678,6 +680,8 @@ namespace SelectionCode
                     {
                         AddMaterial(list, MaterialCategory.CentralCtrlIF, cif.Model, g.Converters[0].ODUsIDsConnected.Count, DeviceUnit, g.Name, ReportPicture(cif.PictureFile));
                     }
+                    // The network cable is made while the diagram is drawn; the bitmap is discarded.
+                    g.DrawCtrlImage().Dispose();
                     PipeStaticData lan = g.StatisticControlCable();
                     if (lan.DiaStr != null && lan.Length > 0)
                     {

@@ -2479,9 +2479,11 @@ namespace SelectionCode
                         try
                         {
                             MyDXF dxf = new MyDXF(currentDxfFileName);
+                            Bitmap bmp = CurrentProject.CentralCtrls[i].DrawCtrlImage();
                             
                             CurrentProject.CentralCtrls[i].DrawCtrlDXF(dxf);
                             dxf.Save();
+                            bmp.Dispose();
                         }
                         catch
                         {

@@ -277,8 +277,23 @@ namespace AirConditionSelection.Tests
             Assert.True(central.Converters[0].AddODU(HeatPump, ref err), err);
             central.LanCableLength = 40;
             P.CentralCtrls.Add(central);
+            CentralCtrlGraph bms = new CentralCtrlGraph(null, P, CentralCtrlGraph.BMScontrolMode, "BMS001");
+            bms.AddConverter("BMSconverter-BAC64");
+            Assert.True(bms.Converters[0].AddODU(ThreePipe, ref err), err);
+            P.CentralCtrls.Add(bms);
 
             Assert.True(form.OpenProject(Save(P)));
+            // before a diagram is shown again: the material list holds the wired-controller
+            // cable, and a report of DXF files only writes the central controls'
+            Assert.Contains(P.GetMaterialList(), m => m.Category == MaterialCategory.WiredCable);
+            foreach (string box in new[] { "MaterialList", "Rooms", "ODUs", "IDUs", "Piping", "Wiring", "DipSwitch", "CentralCtrl", "Excel" })
+                Find<CheckBox>("checkBoxReport" + box).Checked = false;
+            Find<CheckBox>("checkBoxReportDXF").Checked = true;
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            Dialogs(() => Assert.True(form.MakeReport(Path.Combine(dir, "report.pdf"))));
+            Assert.True(File.Exists(Path.Combine(dir, "report-CADfiles", "CC001-CentralCtrl.dxf")));
+            Assert.True(File.Exists(Path.Combine(dir, "report-CADfiles", "BMS001-CentralCtrl.dxf")));
+            Directory.Delete(dir, true);
             Assert.NotNull(ShowDiagram(TabPageIndex.Piping, "comboBoxPipingODU", 1).Image);
             Assert.Equal(42, ThreePipe.pipingGraph.IndoorTree.Pipe.Length);
             Assert.Single(ThreePipe.pipingGraph.GetVBnames(false));
@@ -286,8 +301,8 @@ namespace AirConditionSelection.Tests
             Assert.Equal(15, HeatPump.wiringGraph.IndoorList[0].WiredCableLen);
             Find<TabControl>("tabControlMain").SelectedIndex = TabPageIndex.CentralCtrl;
             Assert.Equal("CC001", Find<ComboBox>("comboBoxCentralCtrl").Text);
-            Assert.Equal(new[] { HeatPump.ID }, P.CentralCtrls.Single().Converters[0].ODUsIDsConnected);
-            Assert.Equal(40, P.CentralCtrls.Single().LanCableLength);
+            Assert.Equal(new[] { HeatPump.ID }, P.CentralCtrls[0].Converters[0].ODUsIDsConnected);
+            Assert.Equal(40, P.CentralCtrls[0].LanCableLength);
         }
 
         [Fact]

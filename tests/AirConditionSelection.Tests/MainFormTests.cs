@@ -201,6 +201,16 @@ namespace AirConditionSelection.Tests
             idus.CurrentCell = idus.Rows[0].Cells[0];
             Form details = Dialogs(() => Click(TabPageIndex.IDUsList, "buttonIDUDetails")).Single();
             Assert.IsType<DetailDataOfIDU>(details);
+
+            // a city whose indoor wet bulb is not the configured one: the room's units, at its
+            // temperatures, together cover its load
+            Find<ComboBox>("comboBoxRegion").SelectedIndex = 0;
+            Find<ComboBox>("comboBoxCountry").SelectedIndex = 0;
+            Find<ComboBox>("comboBoxCity").SelectedItem = MyAppConfig.environmentManager.Cities["City-Guangzhou"];
+            Assert.NotEqual(MyAppConfig.MyConfig.CoolingIndoorWB, MyAppConfig.environmentManager.Cities[P.CityID].CoolingIndoorWB);
+            ProjectRoomData warm = AddRoom(4.5, 0);
+            PickFamily(warm, "IndFamily_Wall");
+            Assert.True(Enumerable.Range(0, warm.IDUsCount).Sum(i => warm.GetIndoorByIndex(i).ActualCoolingCapacity) >= 4.5);
         }
 
         [Fact]

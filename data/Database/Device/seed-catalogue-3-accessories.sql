@@ -119,13 +119,15 @@ INSERT INTO [IndPowerCable] (IndPowerCableSeries, MaxCurrent, CableDia, MaxLengt
     ('IDUpowerCable-Normal', 32, 6, 60, 40);
 
 -- Chillers: an air-cooled modular heat pump (rated capacity used as it is), an air-cooled
--- cooling-only screw series (capacity table below) and an air-cooled oil-free centrifugal series
--- (the one ChillerReport writes pages for; its documents are the placeholders in ChillerData).
+-- cooling-only screw series (capacity table below), an air-cooled oil-free centrifugal series
+-- (the one ChillerReport writes pages for; its documents are the placeholders in ChillerData)
+-- and a water-cooled cooling-only screw series (rated capacity used as it is).
 -- Combined models list their modules.
 INSERT INTO [ChillerODUseries] (SeriesID, SeriesName, Available, Refrigerant, isWaterCooled, isHeatPump, ShowOrder) VALUES
     ('Air-cooled.Modular.R410A', 'ChillerSeries.AirModular', 1, 'R410A', 0, 1, 1),
     ('Air-cooled.Screw', 'ChillerSeries.AirScrew', 1, 'R410A', 0, 0, 2),
-    ('Air-cooled.OilFreeCentrifugal', 'ChillerSeries.AirOilFree', 1, 'R410A', 0, 0, 3);
+    ('Air-cooled.OilFreeCentrifugal', 'ChillerSeries.AirOilFree', 1, 'R410A', 0, 0, 3),
+    ('Water-cooled.Screw.R134A', 'ChillerSeries.WaterScrew', 1, 'R134A', 1, 0, 4);
 
 INSERT INTO [ChillerODUmodelPower] (Model, DataID, PowerType, PowerHz, PowerVol, Combinations, PictureFile) VALUES
     ('CHM-030', 'CHM-030', '3,380~415,50', '50Hz|60Hz', '380V', '', '\Chiller\Chiller.png'),
@@ -133,7 +135,9 @@ INSERT INTO [ChillerODUmodelPower] (Model, DataID, PowerType, PowerHz, PowerVol,
     ('CHM-130', 'CHM-130', '3,380~415,50', '50Hz|60Hz', '380V', 'CHM-065,CHM-065', '\Chiller\Chiller.png'),
     ('CHS-350', 'CHS-350', '3,380~415,50', '50Hz', '380V', '', '\Chiller\Chiller.png'),
     ('CHS-500', 'CHS-500', '3,380~415,50', '50Hz', '380V', '', '\Chiller\Chiller.png'),
-    ('CHF-700', 'CHF-700', '3,380~415,50', '50Hz', '380V', '', '\Chiller\Chiller.png');
+    ('CHF-700', 'CHF-700', '3,380~415,50', '50Hz', '380V', '', '\Chiller\Chiller.png'),
+    ('CWS-400', 'CWS-400', '3,380~415,50', '50Hz', '380V', '', '\Chiller\Chiller.png'),
+    ('CWS-800', 'CWS-800', '3,380~415,50', '50Hz', '380V', '', '\Chiller\Chiller.png');
 
 INSERT INTO [ChillerODUdetail] (DataID, SeriesID, CoolingCapacity, CoolingPowerInput, CoolingCurrent, HeatingCapacity, HeatingPowerInput, HeatingCurrent, MaxInputCurrent, MaxRunCurrent, RefCharged, WaterFlow, Size, Weight) VALUES
     ('CHM-030', 'Air-cooled.Modular.R410A', 30, 9.4, 17, 32, 9.6, 17.5, 26, 24, 6.5, 5.2, '1320*860*1770', '320'),
@@ -141,7 +145,9 @@ INSERT INTO [ChillerODUdetail] (DataID, SeriesID, CoolingCapacity, CoolingPowerI
     ('CHM-130', 'Air-cooled.Modular.R410A', 130, 40.6, 73, 138, 41.6, 75, 104, 96, 26, 22.4, '2100*900*2200 x2', '1160'),
     ('CHS-350', 'Air-cooled.Screw', 350, 108, 190, 0, 0, 0, 280, 250, 65, 60.2, '5300*2250*2450', '4200'),
     ('CHS-500', 'Air-cooled.Screw', 500, 152, 268, 0, 0, 0, 390, 350, 90, 86, '7400*2250*2450', '5600'),
-    ('CHF-700', 'Air-cooled.OilFreeCentrifugal', 700, 182, 320, 0, 0, 0, 450, 400, 110, 120.4, '9800*2300*2550', '8300');
+    ('CHF-700', 'Air-cooled.OilFreeCentrifugal', 700, 182, 320, 0, 0, 0, 450, 400, 110, 120.4, '9800*2300*2550', '8300'),
+    ('CWS-400', 'Water-cooled.Screw.R134A', 400, 78, 140, 0, 0, 0, 210, 190, 80, 68.8, '3600*1400*1900', '2900'),
+    ('CWS-800', 'Water-cooled.Screw.R134A', 800, 154, 276, 0, 0, 0, 400, 360, 150, 137.6, '4700*1700*2100', '5200');
 
 -- Screw chiller cooling: sub-blocks per load [100, 75, 50, 25], rows = leaving water [5, 7, 9, 11], columns = ambient [25, 30, 35, 40, 46].
 -- Values: rated x load x (1 + 0.03 (leaving - 7)) x (1 - 0.008 (ambient - 35)).
