@@ -47,7 +47,15 @@ namespace AirConditionSelection.UI
             {
                 if (File.Exists(saveFileDialog.FileName))
                 {
-                    File.Delete(saveFileDialog.FileName);
+                    try
+                    {
+                        File.Delete(saveFileDialog.FileName);
+                    }
+                    catch
+                    {
+                        MessageBox.Show("Created Excel-file failure! Please close the opened Excel-file!", "Error");
+                        return;
+                    }
                 }
                 File.Copy(Application.StartupPath + "\\TemplateData\\ProjectData.xlsx", saveFileDialog.FileName);
                 // The confirmation appears, and the dialog closes, only for a saved project with a
