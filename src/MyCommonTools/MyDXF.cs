@@ -173,9 +173,9 @@ namespace MyCommonTools
             if (inRect)
             {
                 // Takes about one font size of width per character. A width of 100 at size 10
-                // gives 10 characters per line. A width smaller than the font size gives zero and
-                // a divide-by-zero.
-                int lengthPerLine = (int)(Width / fr);
+                // gives 10 characters per line. A width smaller than the font size still gives one
+                // character per line.
+                int lengthPerLine = Math.Max(1, (int)(Width / fr));
                 int k = StrInfo.Length / lengthPerLine + 1;
                 int m = 0;
                 for (int i = 1; i <= k; i++)
