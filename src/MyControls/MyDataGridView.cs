@@ -23,6 +23,7 @@ namespace MyControls
         /// Nothing in this class adds to this list, so GetComboxImage always finds nothing.
         /// </summary>
         List<Hashtable> ImageListTable = new List<Hashtable>();
+        private bool updatingCellImage;
         public MyDataGridView()
         {
             this.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.MyDataGridView_CellMouseEnter);
@@ -35,7 +36,7 @@ namespace MyControls
             this.ComboxIcon = null;
         }
         /// <summary>
-        /// A set value whose cell has no image yet is set again through SetCellValue, which looks
+        /// A set value is set again through SetCellValue, which looks
         /// up the image; clearing the value also clears the image.
         /// </summary>
         private void MyDataGridView_CellValueChanged(object sender,DataGridViewCellEventArgs e)
@@ -51,9 +52,17 @@ namespace MyControls
                 // The cast assumes that a column registered by name is a TextAndImageColumn.
                 TextAndImageCell cell = (TextAndImageCell)this.Rows[e.RowIndex].Cells[cell_header_text];
                 object val = cell.Value;
-                if(val != null && cell.Image == null)
+                if(val != null && !this.updatingCellImage)
                 {
-                    this.SetCellValue(e.RowIndex,e.ColumnIndex,val);
+                    this.updatingCellImage = true;
+                    try
+                    {
+                        this.SetCellValue(e.RowIndex,e.ColumnIndex,val);
+                    }
+                    finally
+                    {
+                        this.updatingCellImage = false;
+                    }
                 }
                 else if(val == null)
                 {
@@ -222,7 +231,12 @@ namespace MyControls
             if (this.Columns[e.ColumnIndex].GetType().Name == "TextAndImageColumn" &&
                 e.RowIndex > -1)
             {
-                MyListBox comb = this.TextImageColumnMyListBox[this.ConvertToMyIndex(e.ColumnIndex)] as MyListBox;
+                int mIndex = this.ConvertToMyIndex(e.ColumnIndex);
+                if (mIndex < 0)
+                {
+                    return;
+                }
+                MyListBox comb = this.TextImageColumnMyListBox[mIndex] as MyListBox;
                 comb.Visible = true;
 
                 Rectangle cellAbs = this.GetCellDisplayRectangle(this.CurrentCell.ColumnIndex, this.CurrentCell.RowIndex, false);
@@ -267,7 +281,8 @@ namespace MyControls
         /// </summary>
         private void MyDataGridView_CellLeave(Object sender, DataGridViewCellEventArgs e)
         {
-            if (this.Columns[e.ColumnIndex].GetType().Name == "TextAndImageColumn")
+            if (this.Columns[e.ColumnIndex].GetType().Name == "TextAndImageColumn" &&
+                this.ConvertToMyIndex(e.ColumnIndex) >= 0)
             {
                 (TextImageColumnMyListBox[this.ConvertToMyIndex(e.ColumnIndex)] as MyListBox).Visible = false;
             }
@@ -275,7 +290,8 @@ namespace MyControls
         private void MyDataGridView_CellEnter(Object sender, DataGridViewCellEventArgs e)
         {
 
-            if (this.Columns[e.ColumnIndex].GetType().Name == "TextAndImageColumn")
+            if (this.Columns[e.ColumnIndex].GetType().Name == "TextAndImageColumn" &&
+                this.ConvertToMyIndex(e.ColumnIndex) >= 0)
             {
                 (TextImageColumnMyListBox[this.ConvertToMyIndex(e.ColumnIndex)] as MyListBox).Visible = false;
             }
@@ -287,15 +303,18 @@ namespace MyControls
         /// </summary>
         void MyDataGridView_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
         {
-            for (int i = 0; i < this.Columns.Count; i++)
+            for (int r = e.RowIndex; r < e.RowIndex + e.RowCount; r++)
             {
-                if (this.Columns[i].GetType().Name == "TextAndImageColumn")
+                for (int i = 0; i < this.Columns.Count; i++)
                 {
-                    if (this.Rows[e.RowIndex].Cells[i].Value == null)
+                    if (this.Columns[i].GetType().Name == "TextAndImageColumn")
                     {
-                        return;
+                        if (this.Rows[r].Cells[i].Value == null)
+                        {
+                            break;
+                        }
+                        SetCellValue(r, i, this.Rows[r].Cells[i].Value);
                     }
-                    SetCellValue(e.RowIndex, i, this.Rows[e.RowIndex].Cells[i].Value);
                 }
             }
         }
@@ -320,9 +339,8 @@ namespace MyControls
                     return;
                 }
                 MyListBox comb = this.TextImageColumnMyListBox[mIndex];
-                // Starts at 0 and never goes negative, so a value that is in no list item gets the
-                // image of the first item.
-                int itemIndex = 0;
+                // Starts at -1, so a value that is in no list item gets no image.
+                int itemIndex = -1;
                 for (int i = 0; i < comb.Items.Count; i++)
                 {
                     if (comb.Items[i].ToString() == this.Rows[rowIndex].Cells[colIndex].Value.ToString())
@@ -334,6 +352,10 @@ namespace MyControls
                 if (itemIndex >= 0)
                 {
                     ((TextAndImageCell)this.Rows[rowIndex].Cells[colIndex]).Image = ((MyListBoxItem)comb.Items[itemIndex]).ItemImage;
+                }
+                else
+                {
+                    ((TextAndImageCell)this.Rows[rowIndex].Cells[colIndex]).Image = null;
                 }
             }
         }
