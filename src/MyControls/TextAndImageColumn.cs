@@ -21,9 +21,9 @@ namespace MyControls
         public override object Clone()
         {
             // Image and ImageSize are not copied by the base Clone, so they are carried over here
-            // by hand; the clone shares the same Image instance, not a copy.
+            // by hand; the clone gets its own copy of the Image.
             TextAndImageColumn c = base.Clone() as TextAndImageColumn;
-            c.imageValue = imageValue;
+            c.imageValue = imageValue == null ? null : (Image)imageValue.Clone();
             c.imageSize = imageSize;
             return c;
         }
