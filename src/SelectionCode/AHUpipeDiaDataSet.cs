@@ -45,9 +45,8 @@ namespace SelectionCode
         public AHUpipeDiaData GetSuitSuitableRefPipe(string AHUvbID, double capacity)
         {
             double min_diff = 99999999;
-            // Starts at 0 and is never set negative, so when no row qualifies the first item of
-            // mylist comes back, not null; null only comes back when mylist is empty.
-            int index = 0;
+            // Starts at -1 and stays there when no row qualifies, so null comes back in that case.
+            int index = -1;
             for (int i = 0; i < mylist.Count; i++)
             {
                 AHUpipeDiaData temp = (AHUpipeDiaData)mylist[i];
