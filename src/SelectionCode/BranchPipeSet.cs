@@ -52,9 +52,8 @@ namespace SelectionCode
         /// </summary>
         public BranchPipeData GetSuitableBranchPipe(string seriesID, double capacity,string oduSeriesID)
         {
-            // Index starts at 0 and no-match is never marked, so when no fitting qualifies the
-            // first entry is returned.
-            int index = 0;
+            // Index starts at -1, so when no fitting qualifies null is returned.
+            int index = -1;
             double det = 99999999.0;
 
             for (int i = 0; i < mylist.Count; i++)

@@ -130,7 +130,7 @@ namespace SelectionCode
                     MyAppConfig.deviceDataManager.OutdoorUnits[curOutd.ModelID].BranchPipeSeriesIDs[1],
                     tempNode.Capacity,
                     MyAppConfig.deviceDataManager.OutdoorUnits[curOutd.ModelID].SeriesID
-                    ).ID;
+                    )?.ID ?? tempNode.ID;
                 tempNode.Pipe.PipeDia = MyAppConfig.UnitConverter.ToCurrentDia(
                     MyAppConfig.deviceDataManager.RefPipes.GetSuitSuitableRefPipe(
                     MyAppConfig.deviceDataManager.OutdoorUnits[curOutd.ModelID].RefPipeSeriesIDs[1],
@@ -142,7 +142,7 @@ namespace SelectionCode
                     MyAppConfig.deviceDataManager.OutdoorUnits[curOutd.ModelID].BranchPipeSeriesIDs[1],
                     tempNode.Capacity,
                     MyAppConfig.deviceDataManager.OutdoorUnits[curOutd.ModelID].SeriesID
-                    ).ID;
+                    )?.ID ?? tempNode.ID;
             
             // Runs last, after the ancestors are resized, so the parent pipes are compared against
             // their new sizes.
