@@ -280,13 +280,13 @@ namespace SelectionCode
             for (int i = 0; i < Converters.Count; i++)
             {
                 Rectangle nodeRect = Converters[i].GetNodeRect();
-                if (nodeRect.Width > maxWidth)
+                if (nodeRect.X + nodeRect.Width > maxWidth)
                 {
-                    maxWidth = nodeRect.Width;
+                    maxWidth = nodeRect.X + nodeRect.Width;
                 }
-                if (nodeRect.Height > maxHeight)
+                if (nodeRect.Y + nodeRect.Height > maxHeight)
                 {
-                    maxHeight = nodeRect.Height;
+                    maxHeight = nodeRect.Y + nodeRect.Height;
                 }
             }
 
@@ -733,11 +733,11 @@ namespace SelectionCode
                     break;
                 case Converter:
                     {
-                        Converters[0].SetConverterSelected(false);
+                        converter.SetConverterSelected(false);
                         if (DragFromODUs)
                         {
                             string errorInfo = "";
-                            if (AddODUsToConverter(Converters[0], (List<ProjectODUsData>)obj, ref errorInfo) == false)
+                            if (AddODUsToConverter(converter, (List<ProjectODUsData>)obj, ref errorInfo) == false)
                             {
                                 MessageBox.Show(MyCommonTools.MyAppConfig.LanguagesManager.GetLanguageString("MessageBox.CentralCtrlDraw.NotLinkAll") + "\n" + errorInfo,
                                     MyCommonTools.MyAppConfig.LanguagesManager.GetLanguageString("MessageBox.ButtonText.Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);

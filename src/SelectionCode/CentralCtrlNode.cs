@@ -414,11 +414,11 @@ namespace SelectionCode
 
             // Once the first row is full, the ODU at index RowCount-1 marks its right edge.
             if (ODUsIDsConnected.Count >= RowCount)
-                rtn.Width = OdusUnit[RowCount - 1].StartX + 300 + 50;
+                rtn.Width = OdusUnit[RowCount - 1].StartX + 300 + 50 - X;
             else
-                rtn.Width = OdusUnit[OdusUnit.Count - 1].StartX + 300 + 50;
+                rtn.Width = OdusUnit[OdusUnit.Count - 1].StartX + 300 + 50 - X;
 
-            rtn.Height = OdusUnit[OdusUnit.Count - 1].StartY + 100 + 50;
+            rtn.Height = OdusUnit[OdusUnit.Count - 1].StartY + 100 + 50 - Y;
 
             return rtn;
         }
