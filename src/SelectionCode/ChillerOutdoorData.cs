@@ -76,9 +76,8 @@ namespace SelectionCode
         public string GetSeriesID(string DataID)
         {
             ChillerOutdoorData chillerODU = null;
-            // Stops on the first match. If nothing matches, chillerODU is left as the last unit in
-            // the list, so that unit's series is returned rather than "". The empty string comes
-            // back only when the list is empty.
+            // Stops on the first match. If nothing matches, or the list is empty, the empty string
+            // is returned.
             for (int i = 0; i < mylist.Count; i++)
             {
                 chillerODU = (ChillerOutdoorData)(mylist[i]);
@@ -87,7 +86,7 @@ namespace SelectionCode
                     break;
                 }
             }
-            if (chillerODU == null)
+            if ((chillerODU == null) || (chillerODU.ID != DataID))
             {
                 return "";
             }
@@ -223,10 +222,13 @@ namespace SelectionCode
                 }
             }
 
-            // If no model matches, maxC is 0, and the double division gives infinity or NaN, so
-            // the int cast result is undefined. Example: a load of 250 with maxC 100 gives qty
-            // 2.5.
-            double qty = coolingcapacity / maxC;
+            // If no model matches, maxC is 0 and the cooling load does not set the count.
+            // Example: a load of 250 with maxC 100 gives qty 2.5.
+            double qty = 0;
+            if (maxC > 0)
+            {
+                qty = coolingcapacity / maxC;
+            }
             if ((maxH > 0) && (qty < heatingcapacity/maxH))
             {
                 qty = heatingcapacity / maxH;
@@ -319,13 +321,13 @@ namespace SelectionCode
                     }
                 }
                 // No model meets the load, so fall back to the largest one. If ret is empty, i
-                // becomes -1 and indexing ret throws when qty > 0.
+                // becomes -1 and the list returned is empty.
                 if (i >= ret.Count)
                 {
                     i = ret.Count - 1;
                 }
                 List<string> lt = new List<string>();
-                for (int j = 0; j < qty; j++)
+                for (int j = 0; (i >= 0) && (j < qty); j++)
                 {
                     lt.Add(ret[i]);
                 }
@@ -355,6 +357,7 @@ namespace SelectionCode
             double totalC = 0, totalH = 0;
             double tmpC = 0;
             double totalTmpC = 99999;
+            double totalResC = 0;
             while (combin.GetItem(tmpbuf, ref ii))
             {
                 // Per-series count of units still owed by this combination. It is reset for every
@@ -454,7 +457,7 @@ namespace SelectionCode
                     // the surplus over the required load as a percentage of the load, plus 0.3 per
                     // distinct model, plus the model spread as a percentage of total capacity.
                     // Lower is better.
-                    double b = tmp_min/(coolingCapacity+heatingCapacity)*100 + resCount * 0.3 + totalTmpC/totalC*100;
+                    double b = tmp_min/(coolingCapacity+heatingCapacity)*100 + resCount * 0.3 + totalTmpC/totalResC*100;
                     // Score of the current combination. Example: cooling 100 and heating 0 give a
                     // load of 100. totalC 110 gives dd_min 10 and qtyError_min 0. With two
                     // distinct models (ii = 2) and m = 20, a = 10 + 0.6 + 20/110*100 ≈ 28.8. If
@@ -471,6 +474,7 @@ namespace SelectionCode
                         }
                         resCount = ii;
                         tmp_min = dd_min + qtyError_min;
+                        totalResC = totalC;
                         totalTmpC = m;                        
                     }
                 }
