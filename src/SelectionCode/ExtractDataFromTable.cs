@@ -110,12 +110,12 @@ namespace SelectionCode {
         /// This is the inverse lookup: given y and a table value val, it returns the Horizontal
         /// value at which the row reaches val. The row's values must be ascending. A val below or
         /// above the row returns the first or last Horizontal value. The row searched is
-        /// ResultY.Index itself, not offset by a start row.
+        /// startrow + ResultY.Index, as in GetData.
         /// </summary>
         public static double GetHorizontalData(DataSet ds, int startrow, List<double> Horizontal, List<double> Vertical, double y , double val) {
             double ret = 0;
             SortedListLocationResult ResultY = GetValIndex(y, Vertical);
-            SortedListLocationResult Resultval = GetValIndex(val, ds,ResultY.Index);
+            SortedListLocationResult Resultval = GetValIndex(val, ds,startrow + ResultY.Index);
 
             //YAXIS-BEGIN
             if (ResultY.LocationResult == SortedListLocationResult.IndexBelowZero) {
@@ -130,16 +130,16 @@ namespace SelectionCode {
                 }
                 else if (Resultval.LocationResult == SortedListLocationResult.IndexCoarse) {
                     if (Resultval.Index < Horizontal.Count-1) {
-                        // In every call shown, ExtractType is 1. Only the row ResultY.Index (or 0)
-                        // is used, and y only chooses that row, with no interpolation between
-                        // rows.
-                        ret = GetHorizontalData(ds, 1, 0, Resultval.Index + 1, val, y, Horizontal[Resultval.Index], 0,
+                        // In every call shown, ExtractType is 1. Only the row startrow + ResultY.Index
+                        // (or startrow) is used, and y only chooses that row, with no interpolation
+                        // between rows.
+                        ret = GetHorizontalData(ds, 1, startrow, Resultval.Index + 1, val, y, Horizontal[Resultval.Index], 0,
                                 Horizontal[Resultval.Index + 1], 0);
                     }
                     else {
                         // If the lower bracket is the last Horizontal entry, both ends are the
                         // same Horizontal value, so the result is that value.
-                        ret = GetHorizontalData(ds, 1, 0, Resultval.Index, val, y, Horizontal[Resultval.Index], 0,
+                        ret = GetHorizontalData(ds, 1, startrow, Resultval.Index, val, y, Horizontal[Resultval.Index], 0,
                                 Horizontal[Resultval.Index], 0);
                     }
                 }
@@ -156,11 +156,11 @@ namespace SelectionCode {
                 }
                 else if (Resultval.LocationResult == SortedListLocationResult.IndexCoarse) {
                     if (Resultval.Index < Horizontal.Count - 1) {
-                        ret = GetHorizontalData(ds, 1, ResultY.Index, Resultval.Index + 1, val, y, Horizontal[Resultval.Index], 0,
+                        ret = GetHorizontalData(ds, 1, startrow + ResultY.Index, Resultval.Index + 1, val, y, Horizontal[Resultval.Index], 0,
                                 Horizontal[Resultval.Index + 1], 0);
                     }
                     else {
-                        ret = GetHorizontalData(ds, 1, ResultY.Index, Resultval.Index, val, y, Horizontal[Resultval.Index], 0,
+                        ret = GetHorizontalData(ds, 1, startrow + ResultY.Index, Resultval.Index, val, y, Horizontal[Resultval.Index], 0,
                                 Horizontal[Resultval.Index], 0);
                     }
                 }
@@ -177,11 +177,11 @@ namespace SelectionCode {
                 }
                 else if (Resultval.LocationResult == SortedListLocationResult.IndexCoarse) {
                     if (Resultval.Index < Horizontal.Count - 1) {
-                        ret = GetHorizontalData(ds, 1, ResultY.Index, Resultval.Index + 1, val, y, Horizontal[Resultval.Index], 0,
+                        ret = GetHorizontalData(ds, 1, startrow + ResultY.Index, Resultval.Index + 1, val, y, Horizontal[Resultval.Index], 0,
                                 Horizontal[Resultval.Index + 1], 0);
                     }
                     else {
-                        ret = GetHorizontalData(ds, 1, ResultY.Index, Resultval.Index, val, y, Horizontal[Resultval.Index], 0,
+                        ret = GetHorizontalData(ds, 1, startrow + ResultY.Index, Resultval.Index, val, y, Horizontal[Resultval.Index], 0,
                                 Horizontal[Resultval.Index], 0);
                     }
                 }
@@ -198,11 +198,11 @@ namespace SelectionCode {
                 }
                 else if (Resultval.LocationResult == SortedListLocationResult.IndexCoarse) {
                     if (Resultval.Index < Horizontal.Count - 1) {
-                        ret = GetHorizontalData(ds, 1, ResultY.Index, Resultval.Index + 1, val, y, Horizontal[Resultval.Index], Vertical[ResultY.Index],
+                        ret = GetHorizontalData(ds, 1, startrow + ResultY.Index, Resultval.Index + 1, val, y, Horizontal[Resultval.Index], Vertical[ResultY.Index],
                                 Horizontal[Resultval.Index + 1], Vertical[ResultY.Index + 1]);
                     }
                     else {
-                        ret = GetHorizontalData(ds, 1, ResultY.Index, Resultval.Index, val, y, Horizontal[Resultval.Index], Vertical[ResultY.Index],
+                        ret = GetHorizontalData(ds, 1, startrow + ResultY.Index, Resultval.Index, val, y, Horizontal[Resultval.Index], Vertical[ResultY.Index],
                                 Horizontal[Resultval.Index], Vertical[ResultY.Index + 1]);
                     }
                 }
