@@ -51,7 +51,7 @@ namespace SelectionCode
         public GatherRefPipeData GetSuitSuitableRefPipe(string seriesID, double capacity)
         {
             double mincapa = 99999999.0;
-            int pos = 0;
+            int pos = -1;
 
             //the most close,but be > capacity
             for (int i = 0; i < mylist.Count; ++i)
@@ -71,8 +71,8 @@ namespace SelectionCode
                 }
             }
 
-            // pos starts at 0 and stays in range, so this never returns null for a non-empty list.
-            // When nothing matches, the first entry is returned, even one from another series.
+            // pos stays -1 when no entry of the series covers the capacity.
+            // When nothing matches, null is returned.
             if (pos < 0 || pos >= mylist.Count)
                 return null;
 
