@@ -148,6 +148,8 @@ namespace SelectionCode
         }
         public bool importProjectContent(ref string errorInfo)
         {
+            try
+            {
             CurrentProject.ProjectName = excel.GetCellContent(1, 2, 2, "Test Project").ToString();
             CurrentProject.ProjectAddress = excel.GetCellContent(1, 3, 2, "").ToString();
             CurrentProject.ClientName = excel.GetCellContent(1, 4, 2, "").ToString();
@@ -412,6 +414,12 @@ namespace SelectionCode
             }
             excel.OperationOK();
             return true;
+            }
+            catch
+            {
+                excel.ExitExcel();
+                throw;
+            }
         }
     }
 }
