@@ -692,7 +692,7 @@ namespace SelectionCode
             if (MyAppConfig.deviceDataManager.AHUunits.Count > 0)
             {
                 bw.Write(true);
-                FileStream fs = new FileStream(Application.StartupPath + "\\Database\\AHU.xml", FileMode.Open);
+                FileStream fs = new FileStream(Application.StartupPath + "\\Database\\AHU.xml", FileMode.Open, FileAccess.Read);
                 StreamReader sr = new StreamReader(fs);
                 bw.Write(sr.ReadToEnd());
                 sr.Close();
