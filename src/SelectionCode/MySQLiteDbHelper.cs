@@ -63,7 +63,7 @@ namespace SelectionCode
             // negative length counts as 0.
             CommunicationCableData theCableData = null;
             double headEnablePressure = 99999999;
-            int headPress = 0;
+            int headPress = -1;
             if (length < 0) length = 0;
             for (int i = 0; i < this.mylist.Count; i++)
             {
