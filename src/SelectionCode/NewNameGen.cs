@@ -107,13 +107,15 @@ namespace SelectionCode
                     NewName = MyCommonTools.MyAppConfig.MyConfig.OutdoorPrefix;
                     prodbnames = curproj.projectODUsManager.GetProjectODUsName();
                     break;
-                // For types 4 and 5 NewName becomes a full name instead of a prefix, and
-                // prodbnames stays null, so the loop below throws before that name is used.
+                // For types 4 and 5 NewName holds the prefix, and prodbnames holds the controller
+                // or server names stored in the project.
                 case 4:
-                    NewName = ComputeNewName(name, MyCommonTools.MyAppConfig.MyConfig.CentralControllorPrefix, offset);
+                    NewName = MyCommonTools.MyAppConfig.MyConfig.CentralControllorPrefix;
+                    prodbnames = curproj.GetCentralCtrlNames();
                     break;
                 case 5:
-                    NewName = ComputeNewName(name, MyCommonTools.MyAppConfig.MyConfig.ServerPrefix, offset);
+                    NewName = MyCommonTools.MyAppConfig.MyConfig.ServerPrefix;
+                    prodbnames = curproj.GetBMSCtrlNames();
                     break;
 
             }
