@@ -2126,9 +2126,9 @@ namespace SelectionCode
                                     cell = new Cell(indoor_T1);
                                     indoor_D.AddCell(cell);
 
-                                    // Requires pipingGraph, which this block uses without checking
-                                    // it for null.
-                                    List<EasyMRVvbDipSwitch> sm_easymrvvb = currentOutdoorDsgn.pipingGraph.GetEasyMRVvbDipSwitch();
+                                    // Rows come from pipingGraph. Without a piping graph the table
+                                    // has headers only.
+                                    List<EasyMRVvbDipSwitch> sm_easymrvvb = (currentOutdoorDsgn.pipingGraph != null) ? currentOutdoorDsgn.pipingGraph.GetEasyMRVvbDipSwitch() : new List<EasyMRVvbDipSwitch>();
 
                                     for (int k = 0; k < sm_easymrvvb.Count; k++)
                                     {
