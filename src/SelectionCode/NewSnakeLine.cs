@@ -152,7 +152,7 @@ namespace SelectionCode
                         // The pair of lines ends at X and at X - DiffVal on the working row. Which
                         // end closes this segment and which starts the next one depends on the
                         // direction.
-                        lines.AddLine(InterfaceList[k].X, InterfaceList[k].Y, InterfaceList[k].X - DiffVal, currenty, NormalPen, SelectedPen);
+                        lines.AddLine(InterfaceList[k].X, currenty, InterfaceList[k].X - DiffVal, currenty, NormalPen, SelectedPen);
 
                         if (it != 0)
                         {
