@@ -74,8 +74,7 @@ namespace SelectionCode
             return (int)(q * 1000 + 0.5) / 1000.0;
         }
 
-        // Sub-unit IDs are looked up like model IDs; a detail ID is accepted too, but only on an
-        // exact match (GetDataByDetailIDonly hands back the last unit when nothing matches).
+        // Sub-unit IDs are looked up like model IDs; a detail ID is accepted too.
         private OutdoorUnitData FindUnit(string id)
         {
             OutdoorUnitSet units = MyAppConfig.deviceDataManager.OutdoorUnits;
@@ -83,8 +82,6 @@ namespace SelectionCode
             if (unit == null)
             {
                 unit = units.GetDataByDetailIDonly(id);
-                if (unit != null && unit.ID != id)
-                    unit = null;
             }
             return unit;
         }

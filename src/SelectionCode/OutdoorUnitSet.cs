@@ -62,8 +62,7 @@ namespace SelectionCode
             }
         }
         /// <summary>
-        /// When no unit matches both the ID and the project, the last unit scanned is returned.
-        /// Null is returned only for an empty list.
+        /// When no unit matches both the ID and the project, null is returned.
         /// </summary>
         public OutdoorUnitData GetDataByDetailID(MyProject CurrentProject, string dataID)
         {
@@ -71,9 +70,9 @@ namespace SelectionCode
             for (int i = 0; i < mylist.Count; i++)
             {
                 curP = (OutdoorUnitData)mylist[i];
-                if (curP.ID == dataID && MyCommonTools.MyAppConfig.deviceDataManager.isODUdataMatched(CurrentProject, curP)) break;
+                if (curP.ID == dataID && MyCommonTools.MyAppConfig.deviceDataManager.isODUdataMatched(CurrentProject, curP)) return curP;
             }
-            return curP;
+            return null;
         }
 
         /// <summary>
@@ -87,9 +86,9 @@ namespace SelectionCode
             for (int i = 0; i < mylist.Count; i++)
             {
                 curP = (OutdoorUnitData)mylist[i];
-                if (curP.ID == dataID) break;
+                if (curP.ID == dataID) return curP;
             }
-            return curP;
+            return null;
         }
 
 
@@ -115,9 +114,9 @@ namespace SelectionCode
             for (int i = 0; i < mylist.Count; i++)
             {
                 curP = (OutdoorUnitData)mylist[i];
-                if (curP.ID == DataID) break;
+                if (curP.ID == DataID) return curP.isWater;
             }
-            return curP.isWater;
+            return false;
         }
 
         /// <summary>
