@@ -1108,15 +1108,15 @@ namespace SelectionCode
                     tmpPN.MyCopy(src.Child[i], isColone);
                     tmpPN.Parent = this;
                     // The child's ID is rebound through src.ChildID[i], so ChildID must be
-                    // parallel to Child. In the clone case every child takes the group's own
-                    // src.ID instead.
+                    // parallel to Child. In the clone case each child keeps the ID of its
+                    // matching source child instead.
                     if (!isColone)
                     {
                         tmpPN.ID = WholeGraph.CurrentOutdoor.GetIDUsIDbyIndex(src.ChildID[i]);
                     }
                     else
                     {
-                        tmpPN.ID = src.ID;
+                        tmpPN.ID = src.Child[i].ID;
                     }
                     this.Child.Add(tmpPN);
                 }
