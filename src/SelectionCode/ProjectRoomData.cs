@@ -95,7 +95,7 @@ namespace SelectionCode
             for (; k < this.IDUsIDsList.Count; k++ )
             {
                 fidu = CurrentProject.projectIDUsManager.GetProjectIndoorByID(this.IDUsIDsList[k]);
-                if (fidu.ConnectedODU != null)
+                if (fidu != null && fidu.ConnectedODU != null)
                     break;
             }
 
@@ -111,8 +111,8 @@ namespace SelectionCode
             this.idsIndex.Clear();
             for (int i = 0; i < this.IDUsIDsList.Count; i++)
             {
-                // IndexOf gives -1 for a unit that is not on that outdoor unit, and MyCopy would
-                // then fail when it indexes with it.
+                // IndexOf gives -1 for a unit that is not on that outdoor unit, and MyCopy then
+                // skips that unit.
                 this.idsIndex.Add(srcidus.IndexOf(this.IDUsIDsList[i]));               
             }
             
@@ -183,7 +183,8 @@ namespace SelectionCode
                 
                 for (int k = 0; k < src.idsIndex.Count; k++)
                 {
-                    this.IDUsIDsList.Add(curODUids[src.idsIndex[k]]);
+                    if (src.idsIndex[k] >= 0)
+                        this.IDUsIDsList.Add(curODUids[src.idsIndex[k]]);
                 }
                 // The positions are cleared once used, so a later copy of the same source takes
                 // the Excel branch unless SetCopyNum runs again.
