@@ -216,7 +216,7 @@ namespace SelectionCode
         public bool Write(BinaryWriter bw)
         {
             bw.Write(Name);
-            bw.Write(ModelID);
+            bw.Write(ModelID ?? string.Empty);
 
             bw.Write(Height);
             bw.Write(ThreePipe.Length);
