@@ -253,10 +253,10 @@ namespace SelectionCode
 
                     for (int i = 0; i < UnitCount; i++)
                     {
-                        // Column and row here ignore StartIndex, while Y still subtracts
-                        // rowindexstart. These agree only when StartIndex is below RowWidth.
-                        int modnum = i % RowWidth + 1;
-                        int rowindex = i / RowWidth + 1;
+                        // Column and row here include StartIndex, matching the rowindexstart
+                        // offset that Y subtracts.
+                        int modnum = (i + StartIndex) % RowWidth + 1;
+                        int rowindex = (i + StartIndex) / RowWidth + 1;
                         if (rowindex % 2 == 1)
                         {
                             next.X = InterfacePoint[i].X - DiffVal;
@@ -318,7 +318,8 @@ namespace SelectionCode
                                 if ((i + 1) % UnitCount == 0)
                                 {
                                     // Even rows read InterfacePoint[i - 1]. This is reachable only
-                                    // when i ≥ RowWidth, so the index is at least 0.
+                                    // when i + StartIndex ≥ RowWidth, so the index is at least 0
+                                    // while StartIndex is below RowWidth.
                                     next.X = InterfacePoint[i - 1].X - DiffVal;
                                     next.Y = (rowindex - rowindexstart) * RowHeight + SnakeStart.Y;
                                     // The link back to the previous unit is skipped at column 0,
@@ -394,8 +395,8 @@ namespace SelectionCode
 
                     for (int i = 0; i < UnitCount; i++)
                     {
-                        int modnum = i % RowWidth + 1;
-                        int rowindex = i / RowWidth + 1;
+                        int modnum = (i + StartIndex) % RowWidth + 1;
+                        int rowindex = (i + StartIndex) / RowWidth + 1;
                         if (rowindex % 2 == 1)
                         {
                             next.X = InterfacePoint[i].X - DiffVal;
