@@ -570,11 +570,8 @@ namespace SelectionCode
                         temp = temp.Parent;
                     }
 
-                    // The node's own pipe is included in length and is also the tested value, so
-                    // it is counted on both sides of the check.
+                    // The node's own pipe is the tested value, so it is not included in length.
                     length += GetMaxLengthOfTree(node);
-                    if (node.Pipe.Length != MIN_VALUE)
-                        length += node.Pipe.Length;
 
                     max = data.ODUtoFarthest - GetMaxLengthOfOutdoorTree(CurrentPipingGraph.OutdoorTree);
                     isLongDistance = true;
@@ -806,8 +803,8 @@ namespace SelectionCode
                     || (node.NodeType == PipingNode.NODETYPEDEF.NODETYPETEE && node.Parent != null))
                 {
                     // The node's length is blanked so the routes are measured as if it had no
-                    // length, then it is restored from value. For tees value may not be the node
-                    // pipe, so this overwrites it with the tested value.
+                    // length, then its original length is restored.
+                    double nodePipeLength = node.Pipe.Length;
                     node.Pipe.Length = MIN_VALUE;
                     List<PipingNode> path = new List<PipingNode>();
                     double RouteMaxLength = GetMaxLengthOfTree(CurrentPipingGraph.IndoorTree, path);
@@ -817,7 +814,7 @@ namespace SelectionCode
                     bool isInMinPath = path.Contains(node);
                     path.Clear();
                     path = null;
-                    node.Pipe.Length = value;
+                    node.Pipe.Length = nodePipeLength;
                     WithoutNodeLength = 0;
                     temp = node.Parent;
                     PipingNode preNode = node;
@@ -876,7 +873,7 @@ namespace SelectionCode
                         //处于最小路径管长上
                         node.Pipe.Length = RouteMaxLength + 1;
                         double MinLengthWithoutNode = GetMinLengthOfTree(CurrentPipingGraph.IndoorTree);
-                        node.Pipe.Length = value;
+                        node.Pipe.Length = nodePipeLength;
                         range1 = 40 - (WithoutNodeLength - MinLengthWithoutNode);
                         if (max > range1 && MinLengthWithoutNode > 0)
                         {
@@ -893,7 +890,7 @@ namespace SelectionCode
                         //处于最大路管长和最小路径管长上
                         node.Pipe.Length = RouteMaxLength + 1;
                         double MinLengthWithoutNode = GetMinLengthOfTree(CurrentPipingGraph.IndoorTree);
-                        node.Pipe.Length = value;
+                        node.Pipe.Length = nodePipeLength;
                         range1 = 40 - (WithoutNodeLength - MinLengthWithoutNode);
                         if (max > range1 && MinLengthWithoutNode > 0)
                         {
