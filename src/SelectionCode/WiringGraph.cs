@@ -247,6 +247,8 @@ namespace SelectionCode
 
             if (CurrentOutdoor.SubUnitsIDs.Count == 0) return false;
 
+            if (OutdoorList.Count != CurrentOutdoor.SubUnitsIDs.Count) return true;
+
             for (int i = 0; i < OutdoorList.Count; i++)
             {
                 if (OutdoorList[i].data.ModelID != CurrentOutdoor.SubUnitsIDs[i]) return true;
