@@ -270,7 +270,7 @@ namespace SelectionCode
             if (isRCseries)
             {
                 PipingGraph graph = CurrentProjIDU.ConnectedODU.pipingGraph;
-                if (graph.isInVBtree(PN))
+                if (graph != null && graph.isInVBtree(PN))
                 {
                     if (graph.GetFirstNodeInVBtree(PN) == PN)
                     {
