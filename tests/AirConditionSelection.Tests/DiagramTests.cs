@@ -221,6 +221,11 @@ namespace AirConditionSelection.Tests
             Assert.NotNull(diagram.Image);
             Assert.Equal(HeatPump.IndoorUnitIDs.OrderBy(i => i), g.IndoorList.Select(n => n.ID).OrderBy(i => i));
 
+            // the communication chain runs along rows and columns only
+            CableUnit chain = (CableUnit)typeof(WiringGraph).GetField("ComCableWithIndoorAndOutdoor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(g);
+            for (int i = 0; i < chain.GetLinesCount(); i++)
+                Assert.True(chain[i].StartX == chain[i].EndX || chain[i].StartY == chain[i].EndY);
+
             ProjectIDUsData idu = g.IndoorList[0].CurrentIDU;
             string controller = idu.ControllerID;
             WiringNode node;
@@ -349,12 +354,27 @@ namespace AirConditionSelection.Tests
             dialogs.Add(edit);
             edit.Show();
             CentralCtrlGraph g = Work(edit);
+            CentralCtrlNode node = null;
             // systems dropped on empty space join nothing; on the controller they join its interface
             DragFreeODUs(edit, new Point(600, 5));
             Assert.Empty(g.Converters);
             DragFreeODUs(edit, Where(g, ClickResult.CentralController));
             Assert.Equal(new[] { HeatPump.ID, ThreePipe.ID }, g.Converters.Single().ODUsIDsConnected);
             Assert.Empty(Find<ListBox>(edit, "listBoxODUs").Items);
+
+            // in a BMS diagram they join the gateway they land on, and the picture holds every gateway
+            Find<RadioButton>(edit, "radioButtonBMS").Checked = true;
+            g = Work(edit);
+            PictureBox gateway = Find<FlowLayoutPanel>(edit, "flowLayoutPanelDevices").Controls.OfType<PictureBox>().First();
+            Drag(edit, gateway, Where(g, ClickResult.BMSCtrlServer));
+            Drag(edit, gateway, Where(g, ClickResult.BMSCtrlServer));
+            CentralCtrlNode second = g.Converters[1];
+            DragFreeODUs(edit, Where((x, y) => g.LocateCtrlNode(x, y, ref node) == ClickResult.CentralCtrlConverter && node == second));
+            Assert.Empty(g.Converters[0].ODUsIDsConnected);
+            Assert.Equal(new[] { HeatPump.ID, ThreePipe.ID }, second.ODUsIDsConnected);
+            Drag(edit, gateway, Where(g, ClickResult.BMSCtrlServer));
+            using (Bitmap picture = g.DrawCtrlImage())
+                Assert.True(picture.Height >= g.Converters[2].GetNodeRect().Bottom);
         }
     }
 }
