@@ -32,13 +32,13 @@ namespace SelectionCode
             this.ControlMode = controlMode;
             switch(ControlMode)
             {
-                case 1:
+                case CentralCtrlGraph.CentralControlMode:
                     CentralCtrlIFdata ifd = (CentralCtrlIFdata)ifobj;
                     this.Model = ifd.Model;
                     this.modelID = ifd.ID;
                     this.imgFile = Application.StartupPath+"\\Picture"+ifd.PictureFile;
                     break;
-                case 2:
+                case CentralCtrlGraph.BMScontrolMode:
                     BMSifData bd = (BMSifData)ifobj;
                     this.Model = bd.Model;
                     this.modelID = bd.ID;
@@ -66,10 +66,10 @@ namespace SelectionCode
             string utotal = "U3";
             switch (ControlMode)
             {
-                case 1:
+                case CentralCtrlGraph.CentralControlMode:
                     ucontroller = "U1";
                     break;
-                case 2:
+                case CentralCtrlGraph.BMScontrolMode:
                     ucontroller = "U2";
                     // A convertor containing "IGU07" makes a BMS interface use the U1 label.
                     if (convertor.Contains("IGU07"))

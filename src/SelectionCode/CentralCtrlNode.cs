@@ -75,7 +75,7 @@ namespace SelectionCode
             this.WholeGraph = graph;
 
             // Only gateway nodes get a generated name.
-            if (WholeGraph.ControlMode == 2)   //BMS控制时临时加中心控制
+            if (WholeGraph.ControlMode == CentralCtrlGraph.BMScontrolMode)   //BMS控制时临时加中心控制
             {
                 Name = NewNameGen.GetNewName(CurrentProject, 8, 0);
             }
@@ -164,7 +164,7 @@ namespace SelectionCode
             // gateway limits count the whole graph. Any other mode adds the ODU without checks.
             switch (WholeGraph.ControlMode)
             {
-                case 1:    //线控器
+                case CentralCtrlGraph.CentralControlMode:    //线控器
                     CentralCtrlData ctrldata = MyCommonTools.MyAppConfig.deviceDataManager.CentralCtrls[WholeGraph.ModelID];
 
                     if (ODUsIDsConnected.Count >= ctrldata.MaxODUs)
@@ -187,7 +187,7 @@ namespace SelectionCode
 
                     break;
 
-                case 2:    //网关
+                case CentralCtrlGraph.BMScontrolMode:    //网关
                     BMSconverterData bmsdata = MyCommonTools.MyAppConfig.deviceDataManager.BMSconverters[ID];
 
                     if (WholeGraph.GetSumIDUs() + projODU.IDUsCount > bmsdata.IDUsPerServer)
@@ -250,7 +250,7 @@ namespace SelectionCode
 
             switch (WholeGraph.ControlMode)
             {
-                case 1:
+                case CentralCtrlGraph.CentralControlMode:
                     // Interfaces are labelled GW1, GW2, and so on in ODU order.
                     for (int ii = 0; ii < this.ODUsIDsConnected.Count; ii++)
                         InterfaceWithODU.Add(new CentralCtrlInterface(WholeGraph.ControlMode, MyCommonTools.MyAppConfig.deviceDataManager.CentralCtrlIFs[MyCommonTools.MyAppConfig.deviceDataManager.CentralCtrls[WholeGraph.ModelID].InterfaceID],
@@ -258,7 +258,7 @@ namespace SelectionCode
                     NameOfInterface = MyCommonTools.MyAppConfig.deviceDataManager.CentralCtrls[WholeGraph.ModelID].InterfaceID;
                     break;
 
-                case 2:
+                case CentralCtrlGraph.BMScontrolMode:
                     // The converter is recreated on each rebuild, so its selection is restored
                     // from ConverterSelected.
                     this.ConverterUnit = new CentralCtrlConverter(MyCommonTools.MyAppConfig.deviceDataManager.BMSconverters[ID], Name);
@@ -289,12 +289,12 @@ namespace SelectionCode
         {
             switch (WholeGraph.ControlMode)
             {
-                case 2:
+                case CentralCtrlGraph.BMScontrolMode:
                     this.ConverterUnit.SetStartXY(X, Y);
                     this.ConverterUnit.Scale = this.Scale;
                     break;
 
-                case 1:
+                case CentralCtrlGraph.CentralControlMode:
                     break;
             }
 
@@ -316,7 +316,7 @@ namespace SelectionCode
             {
                 switch (WholeGraph.ControlMode)
                 {
-                    case 2:
+                    case CentralCtrlGraph.BMScontrolMode:
                         // In gateway mode a new block of rows starts every ODUsPerSystem ODUs, one
                         // block per system.
                         if (ii % MyCommonTools.MyAppConfig.deviceDataManager.BMSconverters[ID].ODUsPerSystem == 0)    //室外机每N个一行
@@ -339,7 +339,7 @@ namespace SelectionCode
                         }
                         break;
 
-                    case 1:
+                    case CentralCtrlGraph.CentralControlMode:
                         break;
                 }
 
@@ -358,7 +358,7 @@ namespace SelectionCode
                     tempCurCol = RowCount - tempCurCol - 1;
                 }
 
-                if (WholeGraph.ControlMode == 2)
+                if (WholeGraph.ControlMode == CentralCtrlGraph.BMScontrolMode)
                 {
                     tempXstart = X + 200 + 50 + tempCurCol * ODUshiftLen;
                     // Each extra block adds 25 (tempMaxRight*50/2 in integer maths) on top of the
@@ -401,7 +401,7 @@ namespace SelectionCode
             {
                 // With no ODUs the rectangle is the 200 by 100 converter in gateway mode, and an
                 // empty one at X,Y otherwise.
-                if (WholeGraph.ControlMode == 2)
+                if (WholeGraph.ControlMode == CentralCtrlGraph.BMScontrolMode)
                     return new Rectangle(ConverterUnit.StartX, ConverterUnit.StartY, 200, 100);
                 else
                     return new Rectangle(X, Y, 0, 0);
@@ -436,7 +436,7 @@ namespace SelectionCode
             int tempODUsPerIF = 1;                  //一个接口连N个室外机，转换器时使用该变量
             switch (WholeGraph.ControlMode)
             {
-                case 1:
+                case CentralCtrlGraph.CentralControlMode:
                     BeginX = X;
                     BeginY = Y + 50;              //线路起点
 
@@ -445,7 +445,7 @@ namespace SelectionCode
                     tempODUsPerIF = ODUsIDsConnected.Count;   //也是公用接口，所以连接线只能用一根线
                     break;
 
-                case 2:
+                case CentralCtrlGraph.BMScontrolMode:
                     Point bi = ConverterUnit.GetInterfacePoint(1, false);
                     BeginX = bi.X;
                     BeginY = Y + 50;              //线路起点
@@ -496,7 +496,7 @@ namespace SelectionCode
 
             // This happens only with more than one group. A vertical trunk from the converter's
             // mid-height down to the last group's start point joins the groups.
-            if (WholeGraph.ControlMode == 2 && ODUsIDsConnected.Count > tempODUsPerIF)
+            if (WholeGraph.ControlMode == CentralCtrlGraph.BMScontrolMode && ODUsIDsConnected.Count > tempODUsPerIF)
             {
                 int tempHeight = ConverterUnit.StartY + 50;
                 ControlCable.AddLine(BeginX, tempHeight, BeginX, BeginY, TxBPen, RxBPen);
@@ -544,11 +544,11 @@ namespace SelectionCode
         {
             switch (WholeGraph.ControlMode)
             {
-                case 2:
+                case CentralCtrlGraph.BMScontrolMode:
                     this.ConverterUnit.DrawMe(g);
                     break;
 
-                case 1:
+                case CentralCtrlGraph.CentralControlMode:
                     break;
             }
 
@@ -568,11 +568,11 @@ namespace SelectionCode
         {
             switch (WholeGraph.ControlMode)
             {
-                case 2:
+                case CentralCtrlGraph.BMScontrolMode:
                     this.ConverterUnit.DrawMeDXF(dxf);
                     break;
 
-                case 1:
+                case CentralCtrlGraph.CentralControlMode:
                     break;
             }
 
@@ -667,7 +667,7 @@ namespace SelectionCode
             // Hit order is the converter (gateway mode), then the cable (controller mode, reported
             // as type 55), then the ODUs. Interface units are not tested. A miss returns the last
             // miss result.
-            if (WholeGraph.ControlMode == 2)
+            if (WholeGraph.ControlMode == CentralCtrlGraph.BMScontrolMode)
             {
                 rtn = ConverterUnit.IsClickedMe(x, y);
 
@@ -675,7 +675,7 @@ namespace SelectionCode
                     return rtn;
             }
 
-            if (WholeGraph.ControlMode == 1)
+            if (WholeGraph.ControlMode == CentralCtrlGraph.CentralControlMode)
             {
                 rtn = ControlCable.IsClickedMe(x, y);
 

@@ -1215,7 +1215,7 @@ namespace SelectionCode
                                     // With control mode 1 on this central controller model, the
                                     // group number comes from the project instead of the wiring
                                     // graph.
-                                    if ((ptemp.GetCtrlModeOfODU(currentOutdoorDsgn) == 1) && (ptemp.GetCentralCtrlGraph(currentOutdoorDsgn).ModelID == "CentralCtrl-YCZ-G001"))
+                                    if ((ptemp.GetCtrlModeOfODU(currentOutdoorDsgn) == CentralCtrlGraph.CentralControlMode) && (ptemp.GetCentralCtrlGraph(currentOutdoorDsgn).ModelID == "CentralCtrl-YCZ-G001"))
                                     {
                                         groupNum = ptemp.GetGroupNumOfIDU(idu_temp, true);
                                     }
@@ -2268,7 +2268,7 @@ namespace SelectionCode
                     for (int j = 0; j < cdev.ODUsIDsConnected.Count; j++)
                     {
                         SW1 = "GW" + (j + 1).ToString();
-                        if (CurrentProject.CentralCtrls[i].ControlMode == 1)
+                        if (CurrentProject.CentralCtrls[i].ControlMode == CentralCtrlGraph.CentralControlMode)
                         {
                             IFmodel = MyAppConfig.deviceDataManager.CentralCtrlIFs[MyAppConfig.deviceDataManager.CentralCtrls[CurrentProject.CentralCtrls[i].ModelID].InterfaceID].Model;
                             string ID1tmp = MyAppConfig.deviceDataManager.CentralCtrls[CurrentProject.CentralCtrls[i].ModelID].InterfaceID;
@@ -2284,7 +2284,7 @@ namespace SelectionCode
                                 BMtitle = "---" + IntToBin.ConvertIntToBin(j, 5);
                             }
                         }
-                        else if (CurrentProject.CentralCtrls[i].ControlMode == 2)
+                        else if (CurrentProject.CentralCtrls[i].ControlMode == CentralCtrlGraph.BMScontrolMode)
                         {
                             IFmodel = MyAppConfig.deviceDataManager.BMSinterfaces[MyAppConfig.deviceDataManager.BMSconverters[cdev.ID].InterfaceID].Model;
                             string ID2tmp = MyAppConfig.deviceDataManager.BMSconverters[cdev.ID].InterfaceID;
@@ -2323,7 +2323,7 @@ namespace SelectionCode
                     {
                         switch (CurrentProject.CentralCtrls[i].ControlMode)
                         {
-                            case 1:
+                            case CentralCtrlGraph.CentralControlMode:
                                 CentralCtrlData DevData = MyAppConfig.deviceDataManager.CentralCtrls[CurrentProject.CentralCtrls[i].ModelID];
                                 // HAMA interfaces are flagged during the gateway loop and skip the
                                 // structure and wiring pictures. The flag stays false when the
@@ -2337,7 +2337,7 @@ namespace SelectionCode
                                     CtrlWiringPath.Add(Window.Application.StartupPath + "\\Picture" + DevData.ControlWiringFile);
                                 }
                                 break;
-                            case 2:
+                            case CentralCtrlGraph.BMScontrolMode:
                                 for (int j = 0; j < CurrentProject.CentralCtrls[i].Converters.Count; j++)
                                 {
                                     BMSconverterData DevData2 = MyAppConfig.deviceDataManager.BMSconverters[CurrentProject.CentralCtrls[i].Converters[j].ID];
