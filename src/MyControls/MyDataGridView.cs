@@ -236,7 +236,7 @@ namespace MyControls
                 {
                     return;
                 }
-                MyListBox comb = this.TextImageColumnMyListBox[mIndex] as MyListBox;
+                MyListBox comb = this.TextImageColumnMyListBox[mIndex];
                 comb.Visible = true;
 
                 Rectangle cellAbs = this.GetCellDisplayRectangle(this.CurrentCell.ColumnIndex, this.CurrentCell.RowIndex, false);
@@ -284,7 +284,7 @@ namespace MyControls
             if (this.Columns[e.ColumnIndex].GetType().Name == "TextAndImageColumn" &&
                 this.ConvertToMyIndex(e.ColumnIndex) >= 0)
             {
-                (TextImageColumnMyListBox[this.ConvertToMyIndex(e.ColumnIndex)] as MyListBox).Visible = false;
+                TextImageColumnMyListBox[this.ConvertToMyIndex(e.ColumnIndex)].Visible = false;
             }
         }
         private void MyDataGridView_CellEnter(Object sender, DataGridViewCellEventArgs e)
@@ -293,7 +293,7 @@ namespace MyControls
             if (this.Columns[e.ColumnIndex].GetType().Name == "TextAndImageColumn" &&
                 this.ConvertToMyIndex(e.ColumnIndex) >= 0)
             {
-                (TextImageColumnMyListBox[this.ConvertToMyIndex(e.ColumnIndex)] as MyListBox).Visible = false;
+                TextImageColumnMyListBox[this.ConvertToMyIndex(e.ColumnIndex)].Visible = false;
             }
         }
 

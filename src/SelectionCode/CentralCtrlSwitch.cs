@@ -17,7 +17,7 @@ namespace SelectionCode
             SwitchImage = new ImageUnit(5, 20, 60, 40, imgFile);
             this.AddChild(SwitchImage);
             Rectangle img=SwitchImage.GetActualRect();
-            Font f = new Font("Arial", (float)(10), FontStyle.Bold);
+            Font f = new Font("Arial", 10, FontStyle.Bold);
             // The label box is 190 wide and starts at y 30, which is inside the image's vertical
             // span.
             AddText(SwitchStr, f, Brushes.SaddleBrown, 0, 30, 190, 15);

@@ -222,9 +222,9 @@ namespace SelectionCode
 
             //页脚
             string pageFooter = DateTime.Now.ToShortDateString();
-            string pageBreak = new string(' ', (int)88);
+            string pageBreak = new string(' ', 88);
             pageFooter = pageFooter + pageBreak +
-                "Version: " + MyAppConfig.MyConfig.Version + new string(' ', (int)88);
+                "Version: " + MyAppConfig.MyConfig.Version + new string(' ', 88);
             Phrase headingFoot = new Phrase(lineString + "\n" + pageFooter, MyFont.GetFont(8, iTextSharp.text.Font.NORMAL, 
                 iTextSharp.text.Color.GRAY));
             // The true argument makes the footer carry the page number.

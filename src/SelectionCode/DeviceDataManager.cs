@@ -727,7 +727,7 @@ namespace SelectionCode
 			{	if(clearExists)	
 				{	for(int i=0; i<IndoorUnits.DataLists.Keys.Count; i++)
 					{	if(((IndoorUnitData)IndoorUnits.DataLists[i]).FamilyID==ahuID)
-						{	IndoorUnits.DataLists.Remove(((ArrayList)IndoorUnits.DataLists.Keys)[i]);
+						{	IndoorUnits.DataLists.Remove(IndoorUnits.DataLists.Keys[i]);
 							i--;	//同时添加的是多个相同前缀的内容就会跳过一部分，所以i必须先回退一步！
 						}
 					}
@@ -845,7 +845,7 @@ namespace SelectionCode
 			else
 			{	for(int i=0; i<IndoorUnits.DataLists.Keys.Count; i++)
 				{	if(((IndoorUnitData)IndoorUnits.DataLists[i]).FamilyID==ahuID)
-					{	IndoorUnits.DataLists.Remove(((ArrayList)IndoorUnits.DataLists.Keys)[i]);
+					{	IndoorUnits.DataLists.Remove(IndoorUnits.DataLists.Keys[i]);
 						i--;	//同时添加的是多个相同前缀的内容就会跳过一部分，所以i必须先回退一步！
 					}
 				}

@@ -54,7 +54,7 @@ namespace SelectionCode
             this.AddLine(ImgRect.X + ImgRect.Width, ImgRect.Y, ImgRect.X + ImgRect.Width, ImgRect.Y +ImgRect.Height,p1,p2);
             this.AddLine(ImgRect.X + ImgRect.Width, ImgRect.Y + ImgRect.Height, ImgRect.X , ImgRect.Y + ImgRect.Height, p1, p2);
             this.AddLine(ImgRect.X, ImgRect.Y + ImgRect.Height, ImgRect.X, ImgRect.Y, p1, p2);
-            Font f = new Font("Arial", (float)(10), FontStyle.Bold);
+            Font f = new Font("Arial", 10, FontStyle.Bold);
 
             // The model label sits 2 pixels below the frame, in a 100 by 20 box starting at x 0.
             this.AddText(Model, f, Brushes.Black, 0, ImgRect.Y + ImgRect.Height +2,100,20);

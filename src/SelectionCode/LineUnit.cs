@@ -258,9 +258,9 @@ namespace SelectionCode
             // point. Twice the area divided by the segment length is the perpendicular distance.
             // For example, with ends (0,0)–(8,6) and a click at (8,0), the sides are a = 10, a1 =
             // 6 and a2 = 8. That gives z = 12, area = 24 and distance = 4.8, which is a hit.
-            double a = Math.Sqrt((double)((ex - sx) * (ex - sx) + (ey - sy) * (ey - sy)));
-            a1 = Math.Sqrt((double)((ex - x) * (ex - x) + (ey - y) * (ey - y)));
-            a2 = Math.Sqrt((double)((x - sx) * (x - sx) + (y - sy) * (y - sy)));
+            double a = Math.Sqrt((ex - sx) * (ex - sx) + (ey - sy) * (ey - sy));
+            a1 = Math.Sqrt((ex - x) * (ex - x) + (ey - y) * (ey - y));
+            a2 = Math.Sqrt((x - sx) * (x - sx) + (y - sy) * (y - sy));
             double z = (a1 + a2 + a) / 2;
             double s = Math.Sqrt(z * (z - a1) * (z - a2) * (z - a));
             double d2 = 2*s/ a;

@@ -205,12 +205,12 @@ namespace SelectionCode
             ProjectIDUsData idu = null;
             WiringNode ToAddIDU = null;
 
-            // Entries that are not ProjectIDUsData are skipped in both passes.
+            // Null entries are skipped in both passes.
             List<ProjectIDUsData> tempList = CurrentOutdoor.GetPostOrderIndoorList();
 
             for (int i = 0; i < tempList.Count; i++)
             {
-                idu = tempList[i] as ProjectIDUsData;
+                idu = tempList[i];
                 if (idu == null) continue;
                 if (!MyCommonTools.MyAppConfig.deviceDataManager.IndoorUnits[idu.ModelID].is3Phase) continue;
 
@@ -219,7 +219,7 @@ namespace SelectionCode
             }
             for (int i = 0; i < tempList.Count; i++)
             {
-                idu = tempList[i] as ProjectIDUsData;
+                idu = tempList[i];
                 if (idu == null) continue;
                 if (MyCommonTools.MyAppConfig.deviceDataManager.IndoorUnits[idu.ModelID].is3Phase) continue;
                 ToAddIDU = new WiringNode(CurrentProject, idu, this);
@@ -493,18 +493,18 @@ namespace SelectionCode
                     List<Point> ODUInterface = OutdoorList[i].GetInterfaceXY();
                     ComCableInSubUnits.AddLine(
                                ODUInterface[1].X, ODUInterface[1].Y,
-                              (int)(ODUInterface[1].X), (int)(ODUInterface[1].Y + 100),
+                              ODUInterface[1].X, ODUInterface[1].Y + 100,
                                PBlue, PBlack);
                     ComCableInSubUnits.AddText(od.SubUnitsComCable, new Font("Arial", 9, FontStyle.Bold), new SolidBrush(Color.Blue), ODUInterface[1].X + 2, ODUInterface[1].Y + 2);
                     if (i == 0)
                     {
                         minx = ODUInterface[1].X;
-                        miny = (int)(ODUInterface[1].Y + 100);
+                        miny = ODUInterface[1].Y + 100;
                     }
                     else if (i == od.SubUnitsIDs.Count - 1)
                     {
                         maxx = ODUInterface[1].X;
-                        maxy = (int)(ODUInterface[1].Y + 100);
+                        maxy = ODUInterface[1].Y + 100;
                     }
                 }
                 ComCableInSubUnits.AddLine(minx, miny, maxx, maxy, PBlue, PBlack);
@@ -532,31 +532,31 @@ namespace SelectionCode
 
             int ly0 = 20;
             int x0 = ODUPoints[0].X - 330;
-            int x2 = x0 + (int)(300 * RowWidth) + 66 + 10;
+            int x2 = x0 + 300 * RowWidth + 66 + 10;
             int y0 = 20;
             int ydoteach = 300;
 
 
             ComCableWithIndoorAndOutdoor.AddLine(
                   ODUPoints[0].X, ODUPoints[0].Y,
-                  ODUPoints[0].X, (int)(ODUPoints[0].Y + 100),
+                  ODUPoints[0].X, ODUPoints[0].Y + 100,
                   PBlue, PBlack);
 
 
-            ComCableWithIndoorAndOutdoor.AddLine(ODUPoints[0].X, (int)(ODUPoints[0].Y + 100), ODUPoints[0].X - 330, (int)(ODUPoints[0].Y + 100), PBlue, PBlack);
+            ComCableWithIndoorAndOutdoor.AddLine(ODUPoints[0].X, ODUPoints[0].Y + 100, ODUPoints[0].X - 330, ODUPoints[0].Y + 100, PBlue, PBlack);
 
             // Requires at least one indoor unit. The communication cable model is likewise taken
             // from the first unit's catalogue entry (lst[0]).
             List<Point> TIDIInterface = IndoorList[0].wiringIDU.GetInterfaceXY();
 
-            ComCableWithIndoorAndOutdoor.AddLine(x0, (int)(ODUPoints[0].Y + 100), x0, (int)(ODUPoints[0].Y + 100) + ydoteach, PBlue, PBlack);
+            ComCableWithIndoorAndOutdoor.AddLine(x0, ODUPoints[0].Y + 100, x0, ODUPoints[0].Y + 100 + ydoteach, PBlue, PBlack);
 
             ComCableWithIndoorAndOutdoor.SetStartXY(0, 0);
             ComCableWithIndoorAndOutdoor.ID = MyCommonTools.MyAppConfig.deviceDataManager.CommunicationCables.GetSuitableCable(MyCommonTools.MyAppConfig.deviceDataManager.IndoorUnits[lst[0].ModelID].CommunicationCable, CableLenInIDUsAndODU).CableModel;
             ComCableWithIndoorAndOutdoor.Scale = Scale;
-            ComCableWithIndoorAndOutdoor.SetStrXY(ODUPoints[0].X - 330 + 3, (int)(ODUPoints[0].Y + 102));
+            ComCableWithIndoorAndOutdoor.SetStrXY(ODUPoints[0].X - 330 + 3, ODUPoints[0].Y + 102);
             ComCableWithIndoorAndOutdoor.Length = CableLenInIDUsAndODU;
-            ComCableWithIndoorAndOutdoor.AddText(od.ComCableString, new Font("Arial", 9, FontStyle.Bold), new SolidBrush(Color.Black), ODUPoints[0].X - 45, (int)(ODUPoints[0].Y + 100) - 15);
+            ComCableWithIndoorAndOutdoor.AddText(od.ComCableString, new Font("Arial", 9, FontStyle.Bold), new SolidBrush(Color.Black), ODUPoints[0].X - 45, ODUPoints[0].Y + 100 - 15);
 
 
             List<Point> pointsx = null;
