@@ -29,7 +29,9 @@ fi
 export MONO_IOMAP=all TEMP="${TEMP:-/tmp}"
 cd tests/AirConditionSelection.Tests/bin/Debug/net48
 set +e
-mono xunit.console.exe AirConditionSelection.Tests.dll -parallel none | tee /tmp/xunit-summary.txt
+# -noappdomain: Mono can hang unloading a test AppDomain whose timer thread (left by the update
+# check's web request) is aborted in the middle of its work.
+mono xunit.console.exe AirConditionSelection.Tests.dll -parallel none -noappdomain | tee /tmp/xunit-summary.txt
 rc=${PIPESTATUS[0]}
 set -e
 # The plain closing line: "tests: N passed, N failed".
