@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace MyCommonTools
 {
@@ -374,17 +375,16 @@ namespace MyCommonTools
                     case 2:
                         {
                             int j = 0;
-                            // If no inch string matches, j equals DiaInch.Length and DiaMM[j]
-                            // throws IndexOutOfRangeException.
                             for (; j < DiaInch.Length; j++)
                                 if (DiaInch[j] == diaArr[i])
                                     break;
-                            strDia += DiaMM[j].ToString() + "x";
+                            if (j < DiaInch.Length)
+                                strDia += DiaMM[j].ToString() + "x";
                             break;
                         }
                 }
             }
-            if (strDia.Substring(strDia.Length - 1) == "x")
+            if (strDia.EndsWith("x"))
                 strDia = strDia.Remove(strDia.Length - 1);
             return strDia;
         }
@@ -514,9 +514,9 @@ namespace MyCommonTools
             string strDigit = "";
             for (int i = 0; i < s.Length; i++)
             {
-                // Only the digits 0-9 count, so "." splits a number: "12.5" yields 12 and 5. Signs
-                // are ignored as well.
-                if (s[i] >= '0' && s[i] <= '9')
+                // The digits 0-9 and a "." after a digit count, so "12.5" yields 12.5. Signs are
+                // ignored.
+                if ((s[i] >= '0' && s[i] <= '9') || (s[i] == '.' && strDigit.Length > 0))
                 {
                     strDigit += s[i];
                 }
@@ -564,10 +564,8 @@ namespace MyCommonTools
                         // Example: 1000 mm / 25.4 = 39.37 inch.
                         d = n / 25.4;
                         d = Math.Round(d, 2, MidpointRounding.AwayFromZero);
-                        // Replace swaps every occurrence of the digit text, including digits
-                        // inside other numbers. For "100x1000", replacing "100" also changes the
-                        // start of "1000".
-                        _val = _val.Replace(n.ToString(), d.ToString());
+                        // Only whole numbers are swapped: for "100x1000", "100" leaves "1000" as it is.
+                        _val = Regex.Replace(_val, @"(?<![\d.])" + Regex.Escape(n.ToString()) + @"(?![\d.])", d.ToString());
                         break;
                 }
             }
@@ -593,7 +591,7 @@ namespace MyCommonTools
                     case 2:
                         d = n * 25.4;
                         d = Math.Round(d, 2, MidpointRounding.AwayFromZero);
-                        _val = _val.Replace(n.ToString(), d.ToString());
+                        _val = Regex.Replace(_val, @"(?<![\d.])" + Regex.Escape(n.ToString()) + @"(?![\d.])", d.ToString());
                         break;
                 }
             }

@@ -868,7 +868,7 @@ namespace SelectionCode
                                     idu_DipSwitch1 = new Paragraph(indoor_model, DIPfont3);
                                     cell = new Cell(idu_DipSwitch1);
                                     indoor_D.AddCell(cell);
-                                    if ((indudata.FamilyID.Contains("LargeCassette2x2")) || (indudata.FamilyID.Contains("HighWall")) || indudata.FamilyID.Contains("MIDESPduct50Pa100Pa") || indudata.FamilyID.Contains("DCHighESPDuct"))
+                                    if ((indudata.FamilyID.Contains("LargeCassette2x2")) || indudata.FamilyID.Contains("MIDESPduct50Pa100Pa") || indudata.FamilyID.Contains("DCHighESPDuct"))
                                     {
                                         List<string> moduleTmp = new List<string>();
                                         moduleTmp.Add("005");

@@ -179,14 +179,14 @@ namespace AirConditionSelection.Tests
         [InlineData(2, 1, 15, "Extra", "Room has the wrong number of columns")]
         [InlineData(1, 11, 1, "3", "Project information error")]
         [InlineData(2, 6, 16, "", "Error IDU Family-ID Row-6")]
-        public void AWorkbookBreakingAnImportRuleIsRefusedAndLeavesTheNewEmptyProjectCurrent(int sheet, int row, int col, string value, string message)
+        public void AWorkbookBreakingAnImportRuleIsRefusedAndKeepsTheCurrentProject(int sheet, int row, int col, string value, string message)
         {
             Excel("buttonImport", ProjectWorkbook());
             MyProject before = form.CurrentProject;
             Assert.Equal(new[] { message }, Excel("buttonImport", ProjectWorkbook(x => x.SetCellContent(sheet, row, col, value))));
-            Assert.NotSame(before, form.CurrentProject);
-            Assert.Empty(form.CurrentProject.projectRoomManager.AllRooms);
-            Assert.Equal(0, ((DataGridView)form.Controls.Find("gridIDUs", true).Single()).Rows.Count);
+            Assert.Same(before, form.CurrentProject);
+            Assert.Equal(new[] { "Lobby", "Office" }, form.CurrentProject.projectRoomManager.AllRooms.Select(r => r.Name));
+            Assert.Equal(5, ((DataGridView)form.Controls.Find("gridIDUs", true).Single()).Rows.Count);
         }
 
         /// <summary>

@@ -47,6 +47,18 @@ namespace AirConditionSelection.Tests
         }
 
         [Fact]
+        public void DimensionsAndPipeDiametersInInchesConvertNumberByNumber()
+        {
+            UnitProcess units = MyAppConfig.UnitConverter;
+            MyAppConfig.MyConfig.DimensionUnit = 2;
+            Assert.Equal("7.87*47.24*23.62", units.ToCurrentDimensions("200*1200*600"));
+            Assert.Equal("199.9*1199.9", units.ToStandardDimensions("7.87*47.24"));
+            MyAppConfig.MyConfig.PipeDiaUnit = 2;
+            Assert.Equal("9.52", units.ToStandardDia("3/8\"x9/32\""));
+            Assert.Equal("", units.ToStandardDia("9/32\""));
+        }
+
+        [Fact]
         public void AFamilyWhoseFirstUnitConnectsNowhereIsStillListed()
         {
             DeviceDataManager dev = MyAppConfig.deviceDataManager;

@@ -71,7 +71,7 @@ namespace AirConditionSelection.UI
         private void buttonImport_Click(object sender, EventArgs e)
         {
             // Answering No continues the import and discards the unsaved changes, because a new
-            // project replaces the current one below.
+            // project replaces the current one below once the file is imported.
             if (CurrentProject.Saved == false)
             {
                 DialogResult dialogResult = MessageBox.Show(MyAppConfig.LanguagesManager.GetLanguageString("MessageBox.MainForm.NotSaved"),
@@ -88,18 +88,16 @@ namespace AirConditionSelection.UI
             string errorMessage = "";
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                // CreateNewProject replaces the main form's project, so the local reference must
-                // be re-read before ImportProject receives it. Otherwise the import would fill the
-                // old project. If validation then fails, the new empty project remains current.
-                mainForm.CreateNewProject();
-                CurrentProject = mainForm.CurrentProject;
+                // The import fills a new project, which replaces the main form's project only
+                // once the whole file is imported; a file that fails keeps the current project.
+                MyProject newProject = new MyProject();
 
-                ImportProject importProject = new ImportProject(CurrentProject, openFileDialog.FileName);
+                ImportProject importProject = new ImportProject(newProject, openFileDialog.FileName);
                 //导入之前应该先把CurrentProject的内容全部清空！
                 if (importProject.isValidExcelFile(ref errorMessage) == true)
                 {
                     //在导入之前，应该将项目参数全部复位。
-                    CurrentProject.PowerVoltage.Clear();
+                    newProject.PowerVoltage.Clear();
 
                     // On failure the dialog stays open so the user can pick another file.
                     if (!importProject.importProjectContent(ref errorMessage))
@@ -107,7 +105,7 @@ namespace AirConditionSelection.UI
                         MessageBox.Show(errorMessage, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
-                    mainForm.ImportProjDataOK();
+                    mainForm.ImportProjDataOK(newProject);
                     MessageBox.Show("OK!", "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                     this.Close();
                 }

@@ -38,19 +38,12 @@ namespace AirConditionSelection.UI
         private bool infoEdited;
 
         /// <summary>
-        /// A new empty project replaces the current one without question (ExcelOptForm asks).
+        /// ExcelOptForm imported a project: it replaces the current one without question
+        /// (ExcelOptForm asks), and the import is where undo starts.
         /// </summary>
-        public void CreateNewProject()
+        public void ImportProjDataOK(MyProject p)
         {
-            SetProject(new MyProject(), true);
-        }
-
-        /// <summary>
-        /// ExcelOptForm imported into CurrentProject: the import is where undo starts.
-        /// </summary>
-        public void ImportProjDataOK()
-        {
-            SetProject(CurrentProject, true);
+            SetProject(p, true);
         }
 
         /// <summary>
